@@ -137,7 +137,7 @@ public class Hote
     {
         var sortie = new StringBuilder("scene " + Player.sceneCourante);
         foreach (Text t in Player.Racines().SelectMany(r => r.GetComponentsInChildren<Text>()))
-            if (t.enabled && t.gameObject.activeInHierarchy && !string.IsNullOrEmpty(t.text))
+            if (t.enabled && t.gameObject.activeInHierarchy && t.color.a > 0 && !string.IsNullOrEmpty(t.text))
                 sortie.Append("\n" + t.gameObject.name + ": " + t.text);
         return sortie + Camera();
     }
