@@ -61,7 +61,7 @@ public class Hote
         object resultat;
         try { resultat = methode.Invoke(composant, valeurs); }
         catch (TargetInvocationException ex) { Debug.LogException(ex.InnerException); resultat = "error: " + ex.InnerException.Message; }
-        Player.Frame();
+        Frame();
         return "called " + cible + (resultat != null ? " -> " + resultat : "");
     }
 
@@ -72,7 +72,7 @@ public class Hote
         if (bouton == null || !bouton.enabled) return "no button on screen: " + nom;
         if (!bouton.interactable) return "not interactable: " + nom;
         bouton.onClick.Invoke();
-        Player.Frame();
+        Frame();
         return "pressed " + nom;
     }
 
@@ -115,7 +115,15 @@ public class Hote
     static void Joue()
     {
         while (Input.EnAttente) Player.Frame();
+        Frame();
+    }
+
+    /// <summary>One frame; when it loaded another scene, one more so that the new scene has started.</summary>
+    static void Frame()
+    {
+        int scene = Player.sceneCourante;
         Player.Frame();
+        if (Player.sceneCourante != scene) Player.Frame();
     }
 
     string Attend(float secondes)

@@ -42,7 +42,7 @@ public static partial class Scenes
         world.intensiteEnergetiqueOil = 1;
         world.intensiteEnergetiqueGas = 1;
         world.intensiteEnergetiqueNucleaire = 1;
-        systeme.AddComponent<langageGestionScript>();
+        langageGestionScript langue = systeme.AddComponent<langageGestionScript>();
         systeme.AddComponent<PauseGameGestion>();
         systeme.AddComponent<PointsPlayerGestion>().pointsPlayer = 10;
         systeme.AddComponent<TypesTechnosExisting>();
@@ -56,14 +56,12 @@ public static partial class Scenes
         ouragans.ouraganPrefab = Player.Prefab(Objet("ouragan"));
         ouragans.ouraganPrefab.AddComponent<SpriteRenderer>();
         ouragans.ouraganPrefab.AddComponent<ouraganScript>();
-        systeme.AddComponent<growthGestionScript>();
 
-        GameObject page = Objet("canvasPageGame", jeu);
+        GameObject page = Page("canvasPageGame", jeu);
         GameItselfScript partie = page.AddComponent<GameItselfScript>();
         partie.dureeTour = 1;
         partie.canvasPageGame = page;
         partie.canvasOfMine = (RectTransform)page.transform;
-        partie.canvasOfMine.sizeDelta = new Vector2(Screen.width, Screen.height);
         partie.leMondeWhereToInstantiateTrans = monde.transform;
         partie.cam = cam;
         partie.pictoPenalite = Player.Prefab(Objet("pictoPenalite")).transform;
@@ -82,9 +80,9 @@ public static partial class Scenes
         partie.BOutonsInterfaceGameObjects = new[]
         {
             Bouton("boutonScience", page.transform, partie, "disableThat"),
-            Bouton("boutonGraph", page.transform, partie, "clickGRAPH"),
-            Bouton("boutonGraphResources", page.transform, partie, "clickGRAPHResources"),
-            Bouton("boutonRanking", page.transform, classement, "boutonRankingClicked"),
+            Texte(Bouton("boutonGraph", page.transform, partie, "clickGRAPH"), out langue.texteBoutonLitCities),
+            Texte(Bouton("boutonGraphResources", page.transform, partie, "clickGRAPHResources"), out langue.texteBoutonFossileProduction),
+            Texte(Bouton("boutonRanking", page.transform, classement, "boutonRankingClicked"), out langue.texteBoutonRankings),
             Bouton("boutonOptions", page.transform, partie, "optionButtonClicked"),
             Bouton("boutonDate", page.transform, date, "showacceleromettre"),
         };
@@ -92,11 +90,13 @@ public static partial class Scenes
         partie.TextECHooseLeadingCountryText = Ajoute<Text>("TextECHooseLeadingCountryText", partie.TextECHooseLeadingCountryGameObj.transform);
         page.AddComponent<pointsplayerArgentUpdateScript>();
         peintre.btLitCitiesScript = page.AddComponent<btLitCities>();
-        page.AddComponent<BtGraphScript>();
+        BtGraphScript jauge = page.AddComponent<BtGraphScript>();
+        jauge.aiguille = Ajoute<Image>("aiguille", page.transform).gameObject;
+        jauge.imageDemiCercle = Ajoute<Image>("imageDemiCercle", page.transform).gameObject;
         world.CompteurEnergieHeader = Objet("CompteurEnergieHeader", page.transform);
         world.CompteurEnergieHeader.AddComponent<compteurEnergieHeader>();
 
-        GameObject science = Objet("canvasPageScience", jeu);
+        GameObject science = Page("canvasPageScience", jeu);
         InGameMenuScript menu = science.AddComponent<InGameMenuScript>();
         WMG_RandomGraph arbre = science.AddComponent<WMG_RandomGraph>();
         menu.wmg_random_script = arbre;
@@ -109,11 +109,11 @@ public static partial class Scenes
         arbre.emptyGraphPrefab.AddComponent<WMG_Random_Graph>();
         arbre.empytBulleChiffre = Player.Prefab(Objet("bulle"));
         arbre.empytBulleChiffre.AddComponent<emptyBulleChiffre>();
-        Bouton("boutonRetourScience", science.transform, menu, "disableThat");
+        Texte(Bouton("boutonRetourScience", science.transform, menu, "disableThat"), out langue.texteBoutonRetourArrierePageScience);
         menu.panelSolidarite = Objet("panelSolidarite", page.transform, false);
         menu.panelSolidarite.AddComponent<PrefabPanelSolidarite>();
 
-        GameObject pagePays = Objet("canvasCountryPage", jeu, false);
+        GameObject pagePays = Page("canvasCountryPage", jeu, false);
         gestionPays.canvasCountryPage = pagePays;
         gestionPays.countryGestionScreen = pagePays;
         canvasCountryScreenScript ecranPays = pagePays.AddComponent<canvasCountryScreenScript>();
@@ -125,12 +125,14 @@ public static partial class Scenes
         ecranPays.unDevicePrefab = Player.Prefab(Objet("pictoDevice"));
         pictoDeviceEcranCountryScript picto = ecranPays.unDevicePrefab.AddComponent<pictoDeviceEcranCountryScript>();
         Bouton("boutonDevice", ecranPays.unDevicePrefab.transform, picto, "onClickShowMeExplanationsAboutThisDevice");
+        langue.BoutonResources = Ajoute<Text>("BoutonResources", pagePays.transform);
+        langue.BoutonTexteDevices = Ajoute<Text>("BoutonTexteDevices", pagePays.transform);
         ecranPays.panelWar = Objet("panelWar", pagePays.transform, false);
         Bouton("boutonEndWar", ecranPays.panelWar.transform, ecranPays, "clickEndWar");
-        ecranPays.BoutonPourAllerAuxDevicesOuAuxRessources = Bouton("boutonDevicesOuRessources", pagePays.transform, ecranPays, "showPanelDevices");
-        Bouton("boutonRetourPays", pagePays.transform, gestionPays, "boutonGetBackToMapClicked");
+        ecranPays.BoutonPourAllerAuxDevicesOuAuxRessources = Texte(Bouton("boutonDevicesOuRessources", pagePays.transform, ecranPays, "showPanelDevices"), out ecranPays.texteDuBoutonPourAllerxDevicesOuAuxRessources);
+        Texte(Bouton("boutonRetourPays", pagePays.transform, gestionPays, "boutonGetBackToMapClicked"), out langue.texteBoutonRetourArrierePagePays);
 
-        GameObject graphes = Objet("pageGraphs", jeu, false);
+        GameObject graphes = Page("pageGraphs", jeu, false);
         partie.pageGraphs = graphes;
         partie.pageGraphScript = graphes.AddComponent<PageGraphScript>();
         partie.pageGraphScript.Game_itself = page;
@@ -139,9 +141,11 @@ public static partial class Scenes
         peintre.WMG_X_TutorialScript = camembert;
         camembert.emptyGraphPrefab = Player.Prefab(Objet("grapheCamembert"));
         camembert.emptyGraphPrefab.AddComponent<WMG_Pie_Graph>();
-        Bouton("boutonRetourGraph", graphes.transform, partie.pageGraphScript, "disableThat");
+        camembert.canvasNoInfoYet = Objet("canvasNoInfoYet", graphes.transform);
+        langue.TextCanvasInfoPieNoCities = Ajoute<Text>("TextCanvasInfoPieNoCities", camembert.canvasNoInfoYet.transform);
+        Texte(Bouton("boutonRetourGraph", graphes.transform, partie.pageGraphScript, "disableThat"), out langue.texteBoutonRetourArrierePagePie);
 
-        GameObject courbes = Objet("pageGraphsResources", jeu);
+        GameObject courbes = Page("pageGraphsResources", jeu);
         partie.pageGraphsResources = courbes;
         partie.pageGraphResourcesScript = courbes.AddComponent<PageGraphResourcesScript>();
         partie.pageGraphResourcesScript.Game_itself = page;
@@ -151,27 +155,44 @@ public static partial class Scenes
         courbe.inGameMenuScript1 = menu;
         courbe.emptyGraphPrefab = Player.Prefab(Objet("grapheCourbes"));
         courbe.emptyGraphPrefab.AddComponent<WMG_Axis_Graph>();
-        Bouton("boutonRetourCourbes", courbes.transform, partie.pageGraphResourcesScript, "disableThat");
+        Texte(Bouton("boutonRetourCourbes", courbes.transform, partie.pageGraphResourcesScript, "disableThat"), out langue.texteBoutonRetourArrierePageCourbe);
 
-        classement.menuRanking = Objet("menuRanking", jeu, false);
+        classement.menuRanking = Page("menuRanking", jeu, false);
         classement.menuRanking.AddComponent<menuRankings>();
-        Bouton("boutonRetourRanking", classement.menuRanking.transform, classement, "boutonGetBackToMapClicked");
+        Texte(Bouton("boutonRetourRanking", classement.menuRanking.transform, classement, "boutonGetBackToMapClicked"), out langue.texteBoutonRetourArrierePageRanking);
 
-        partie.canvasOptionsScreen = Objet("canvasOptionsScreen", jeu, false);
+        partie.canvasOptionsScreen = Page("canvasOptionsScreen", jeu, false);
         canvasOptionsScript options = partie.canvasOptionsScreen.AddComponent<canvasOptionsScript>();
         options.gameitslef = partie;
-        Bouton("boutonRetourJeu", partie.canvasOptionsScreen.transform, options, "returnGameScreen");
-        Bouton("boutonAbandon", partie.canvasOptionsScreen.transform, options, "replay");
+        Texte(Bouton("boutonRetourJeu", partie.canvasOptionsScreen.transform, options, "returnGameScreen"), out langue.texteBoutonRetourGamePageOption);
+        Texte(Bouton("boutonAbandon", partie.canvasOptionsScreen.transform, options, "replay"), out langue.texteBoutonResetGamePageOption);
 
-        partie.banquiseFAQ = Objet("banquiseFAQ", jeu, false);
+        partie.banquiseFAQ = Page("banquiseFAQ", jeu, false);
         canvasFASScript faq = partie.banquiseFAQ.AddComponent<canvasFASScript>();
         Bouton("boutonRetourFAQ", partie.banquiseFAQ.transform, faq, "buttoncbackMapClicked");
 
-        GameObject fin = Objet("panelEndGame", jeu, false);
+        GameObject fin = Page("panelEndGame", jeu, false);
         world.panelEndGame = fin;
         peintre.panelEndGame = fin;
         world.panelEndGameScript = peintre.panelEndGameScript = fin.AddComponent<canvasVictoryOrDefeatScreenScript>();
-        Bouton("boutonNext", fin.transform, world.panelEndGameScript, "loadUnlockScreen");
+        Texte(Bouton("boutonNext", fin.transform, world.panelEndGameScript, "loadUnlockScreen"), out langue.TextBoutonNextVictoryScreen);
+        world.panelEndGameScript.TextBoutonNextVictoryScreen = langue.TextBoutonNextVictoryScreen;
+    }
+
+    /// <summary>The label of a button.</summary>
+    static GameObject Texte(GameObject bouton, out Text texte)
+    {
+        texte = Ajoute<Text>(bouton.name + "Texte", bouton.transform);
+        return bouton;
+    }
+
+    /// <summary>A screen-space canvas page: centred on the screen and as large as it.</summary>
+    static GameObject Page(string nom, Transform parent, bool actif = true)
+    {
+        GameObject page = Objet(nom, parent, actif);
+        page.transform.position = new Vector3(Screen.width / 2f, Screen.height / 2f, 0);
+        ((RectTransform)page.transform).sizeDelta = new Vector2(Screen.width, Screen.height);
+        return page;
     }
 
     /// <summary>The info panel prefab, with its OK and retry buttons.</summary>
