@@ -127,6 +127,7 @@ public static partial class Scenes
         Bouton("boutonDevice", ecranPays.unDevicePrefab.transform, picto, "onClickShowMeExplanationsAboutThisDevice");
         langue.BoutonResources = Ajoute<Text>("BoutonResources", pagePays.transform);
         langue.BoutonTexteDevices = Ajoute<Text>("BoutonTexteDevices", pagePays.transform);
+        ecranPays.panelDevices = Objet("panelDevices", pagePays.transform, false);
         ecranPays.panelWar = Objet("panelWar", pagePays.transform, false);
         Bouton("boutonEndWar", ecranPays.panelWar.transform, ecranPays, "clickEndWar");
         ecranPays.BoutonPourAllerAuxDevicesOuAuxRessources = Texte(Bouton("boutonDevicesOuRessources", pagePays.transform, ecranPays, "showPanelDevices"), out ecranPays.texteDuBoutonPourAllerxDevicesOuAuxRessources);

@@ -48,6 +48,7 @@ public class EcransTests
         Assert.Contains("titreDescription: Choisissez une mission", ecran);
         Assert.Equal(6, Etoiles(ecran));
         Assert.Equal("0", Partie.Lit(prefs, "h"));
+        Assert.Equal("0", Partie.Lit(prefs, "l"));   // seeded by the screen's Start
     }
 
     [Fact]
