@@ -98,17 +98,12 @@ public static partial class Scenes
 
         GameObject science = Page("canvasPageScience", jeu);
         InGameMenuScript menu = science.AddComponent<InGameMenuScript>();
-        WMG_RandomGraph arbre = science.AddComponent<WMG_RandomGraph>();
+        WMG_RandomGraph arbre = Perles(science);
         menu.wmg_random_script = arbre;
         menu.Game_itself = page;
         menu.GameItselfScriptable = partie;
         menu.boutonBuyPrefab = BoutonAchat();
         arbre.inGameMenuScript1 = menu;
-        arbre.panel = Objet("panelArbre", science.transform);
-        arbre.emptyGraphPrefab = Player.Prefab(Objet("grapheArbre"));
-        arbre.emptyGraphPrefab.AddComponent<WMG_Random_Graph>();
-        arbre.empytBulleChiffre = Player.Prefab(Objet("bulle"));
-        arbre.empytBulleChiffre.AddComponent<emptyBulleChiffre>();
         Texte(Bouton("boutonRetourScience", science.transform, menu, "disableThat"), out langue.texteBoutonRetourArrierePageScience);
         menu.panelSolidarite = Objet("panelSolidarite", page.transform, false);
         menu.panelSolidarite.AddComponent<PrefabPanelSolidarite>();

@@ -37,6 +37,18 @@ public static partial class Scenes
         return go;
     }
 
+    /// <summary>The pearl graph (science tree or stars) with its Graph Maker prefab and its bubble prefab.</summary>
+    internal static WMG_RandomGraph Perles(GameObject go)
+    {
+        WMG_RandomGraph perles = go.AddComponent<WMG_RandomGraph>();
+        perles.panel = Objet("panelPerles", go.transform);
+        perles.emptyGraphPrefab = Player.Prefab(Objet("graphe"));
+        perles.emptyGraphPrefab.AddComponent<WMG_Random_Graph>();
+        perles.empytBulleChiffre = Player.Prefab(Objet("bulle"));
+        perles.empytBulleChiffre.AddComponent<emptyBulleChiffre>();
+        return perles;
+    }
+
     static Transform Intro()
     {
         GameObject intro = Player.Prefab(Objet("intro"));
@@ -70,13 +82,8 @@ public static partial class Scenes
     {
         GameObject canvas = Objet("Canvas");
         difficultyScreenScript ecran = canvas.AddComponent<difficultyScreenScript>();
-        WMG_RandomGraph etoiles = canvas.AddComponent<WMG_RandomGraph>();
+        WMG_RandomGraph etoiles = Perles(canvas);
         ecran.wmg_random_script = etoiles;
-        etoiles.panel = Objet("panelEtoiles", canvas.transform);
-        etoiles.emptyGraphPrefab = Player.Prefab(Objet("graphe"));
-        etoiles.emptyGraphPrefab.AddComponent<WMG_Random_Graph>();
-        etoiles.empytBulleChiffre = Player.Prefab(Objet("bulle"));
-        etoiles.empytBulleChiffre.AddComponent<emptyBulleChiffre>();
         ecran.loadingScreen = Objet("loadingScreen", canvas.transform, false);
         ecran.txteloading = Ajoute<Text>("txteloading", ecran.loadingScreen.transform);
         ecran.buybuttongameobj = Bouton("boutonGo", canvas.transform, ecran, "clickedBoutonGo", null, false);
