@@ -22,12 +22,12 @@ public class EnergyWarsGooglePlayGamesStaticScript : MonoBehaviour
 
 	public static void showleaderboardnormal()
 	{
-		GooglePlayGames.PlayGamesPlatform.Instance.ShowLeaderboardUI("YOUR_ALLTIME_LEADERBOARD_ID");
+		GooglePlayGames.PlayGamesPlatform.Instance.ShowLeaderboardUI(GPGSIds.leaderboard_high_score_normal_mode);
 	}
 
 	public static void showleaderboardDaily()
 	{
-		GooglePlayGames.PlayGamesPlatform.Instance.ShowLeaderboardUI("YOUR_DAILY_LEADERBOARD_ID");
+		GooglePlayGames.PlayGamesPlatform.Instance.ShowLeaderboardUI(GPGSIds.leaderboard_high_score_daily_challenge);
 	}
 
 	public static void authenticateToGooglePlay(bool showLeaderboardJustAfterOnVictoryScreen = false, bool showleaderboardOnModeSelectionScreen = false, canvasVictoryOrDefeatScreenScript canvasvictory = null, difficultyScreenScript difficultyScreenPanel = null, bool checkDateWeekAfter = false)
@@ -67,7 +67,7 @@ public class EnergyWarsGooglePlayGamesStaticScript : MonoBehaviour
 	public static int fetchScoreJoueurModeNormal()
 	{
 		UnityEngine.Debug.Log("fetchScoreJoueurModeNormal");
-		GooglePlayGames.PlayGamesPlatform.Instance.LoadScores("YOUR_ALLTIME_LEADERBOARD_ID", GooglePlayGames.BasicApi.LeaderboardStart.PlayerCentered, 1, GooglePlayGames.BasicApi.LeaderboardCollection.Public, GooglePlayGames.BasicApi.LeaderboardTimeSpan.AllTime, delegate(GooglePlayGames.BasicApi.LeaderboardScoreData data)
+		GooglePlayGames.PlayGamesPlatform.Instance.LoadScores(GPGSIds.leaderboard_high_score_normal_mode, GooglePlayGames.BasicApi.LeaderboardStart.PlayerCentered, 1, GooglePlayGames.BasicApi.LeaderboardCollection.Public, GooglePlayGames.BasicApi.LeaderboardTimeSpan.AllTime, delegate(GooglePlayGames.BasicApi.LeaderboardScoreData data)
 		{
 			if (data.Valid)
 			{
@@ -87,7 +87,7 @@ public class EnergyWarsGooglePlayGamesStaticScript : MonoBehaviour
 
 	public static string fetchScore(bool victoryPanelbool = false, canvasVictoryOrDefeatScreenScript victorypanelScript = null, bool modesSelectionPanel = false, difficultyScreenScript modesSelectionScript = null)
 	{
-		GooglePlayGames.PlayGamesPlatform.Instance.LoadScores("YOUR_ALLTIME_LEADERBOARD_ID", GooglePlayGames.BasicApi.LeaderboardStart.TopScores, 1, GooglePlayGames.BasicApi.LeaderboardCollection.Public, GooglePlayGames.BasicApi.LeaderboardTimeSpan.AllTime, delegate(GooglePlayGames.BasicApi.LeaderboardScoreData data)
+		GooglePlayGames.PlayGamesPlatform.Instance.LoadScores(GPGSIds.leaderboard_high_score_normal_mode, GooglePlayGames.BasicApi.LeaderboardStart.TopScores, 1, GooglePlayGames.BasicApi.LeaderboardCollection.Public, GooglePlayGames.BasicApi.LeaderboardTimeSpan.AllTime, delegate(GooglePlayGames.BasicApi.LeaderboardScoreData data)
 		{
 			if (data.Scores.Length > 0)
 			{
@@ -118,7 +118,7 @@ public class EnergyWarsGooglePlayGamesStaticScript : MonoBehaviour
 
 	public static string fetchScoreOfTheDay(bool victoryPanelbool = false, canvasVictoryOrDefeatScreenScript victorypanelScript = null, bool modesSelectionPanel = false, difficultyScreenScript modesSelectionScript = null)
 	{
-		GooglePlayGames.PlayGamesPlatform.Instance.LoadScores("YOUR_DAILY_LEADERBOARD_ID", GooglePlayGames.BasicApi.LeaderboardStart.TopScores, 1, GooglePlayGames.BasicApi.LeaderboardCollection.Public, GooglePlayGames.BasicApi.LeaderboardTimeSpan.Daily, delegate(GooglePlayGames.BasicApi.LeaderboardScoreData data)
+		GooglePlayGames.PlayGamesPlatform.Instance.LoadScores(GPGSIds.leaderboard_high_score_daily_challenge, GooglePlayGames.BasicApi.LeaderboardStart.TopScores, 1, GooglePlayGames.BasicApi.LeaderboardCollection.Public, GooglePlayGames.BasicApi.LeaderboardTimeSpan.Daily, delegate(GooglePlayGames.BasicApi.LeaderboardScoreData data)
 		{
 			if (data.Scores.Length > 0)
 			{
@@ -148,7 +148,7 @@ public class EnergyWarsGooglePlayGamesStaticScript : MonoBehaviour
 
 	public static void fetchBestSocreOfThisWeekToGetDate(difficultyScreenScript difficultyScreenPanel)
 	{
-		GooglePlayGames.PlayGamesPlatform.Instance.LoadScores("YOUR_DAILY_LEADERBOARD_ID", GooglePlayGames.BasicApi.LeaderboardStart.TopScores, 1, GooglePlayGames.BasicApi.LeaderboardCollection.Public, GooglePlayGames.BasicApi.LeaderboardTimeSpan.Daily, delegate(GooglePlayGames.BasicApi.LeaderboardScoreData data)
+		GooglePlayGames.PlayGamesPlatform.Instance.LoadScores(GPGSIds.leaderboard_high_score_daily_challenge, GooglePlayGames.BasicApi.LeaderboardStart.TopScores, 1, GooglePlayGames.BasicApi.LeaderboardCollection.Public, GooglePlayGames.BasicApi.LeaderboardTimeSpan.Daily, delegate(GooglePlayGames.BasicApi.LeaderboardScoreData data)
 		{
 			if (data.Scores.Length > 0)
 			{
@@ -171,7 +171,7 @@ public class EnergyWarsGooglePlayGamesStaticScript : MonoBehaviour
 				// An empty daily board gets a placeholder score of 1, then the fetch runs again.
 				// It retries only when the report succeeds, and the retry stops recursing once the
 				// board holds a score.
-				Social.ReportScore(1L, "YOUR_DAILY_LEADERBOARD_ID", delegate(bool success)
+				Social.ReportScore(1L, GPGSIds.leaderboard_high_score_daily_challenge, delegate(bool success)
 				{
 					if (success)
 					{

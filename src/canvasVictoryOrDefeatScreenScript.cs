@@ -99,15 +99,15 @@ public class canvasVictoryOrDefeatScreenScript : MonoBehaviour {
 				mettreTexteEnCoursDeChargement();
 				boutonGameObjectHighScore.SetActive(true);
 				
-				string leaderboardtouse="LEADERBOARD_ID_CAMPAIGN";
+				string leaderboardtouse=GPGSIds.leaderboard_high_score_normal_mode;
 				
 				
 				// The daily challenge and the campaign keep separate leaderboards. The same split
 				// is used when fetching.
 				if(uneDifficulteClasseScript.defidaily==false){
-					leaderboardtouse="LEADERBOARD_ID_CAMPAIGN";//leaderboard de la campagne
+					leaderboardtouse=GPGSIds.leaderboard_high_score_normal_mode;//leaderboard de la campagne
 				}else{
-					leaderboardtouse="LEADERBOARD_ID_DAILY";//leaderboard du défi du jour
+					leaderboardtouse=GPGSIds.leaderboard_high_score_daily_challenge;//leaderboard du défi du jour
 				}
 				
 				

@@ -2,7 +2,8 @@
 // one local player signs in (unless a test sets SignInRefused) and the leaderboards live in memory
 // for the run. Scores reported through Social are kept with the player and the UTC date; LoadScores
 // answers from them and ShowLeaderboardUI prints the board to standard output (the screen the
-// service would show). Callbacks run at once.
+// service would show). The sign-in answer comes on the next frame, as after the service's sign-in
+// screen; the other callbacks run at once.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -38,6 +39,7 @@ namespace GooglePlayGames
         public static void Reset()
         {
             boards.Clear();
+            NextFrame.waiting.Clear();
             Instance.player.authenticated = false;
             SignInRefused = false;
         }
@@ -122,7 +124,33 @@ namespace GooglePlayGames
             {
                 authenticated = !SignInRefused;
                 Log(authenticated ? "signed in as " + userName : "sign-in refused");
-                callback?.Invoke(authenticated);
+                bool answer = authenticated;
+                NextFrame.Run(() => callback?.Invoke(answer));
+            }
+        }
+
+        /// <summary>Runs actions on the next frame, on an object kept across scene loads.</summary>
+        class NextFrame : MonoBehaviour
+        {
+            static NextFrame instance;
+            internal static readonly List<Action> waiting = new List<Action>();
+
+            internal static void Run(Action action)
+            {
+                if (instance == null)
+                {
+                    GameObject go = new GameObject("PlayGamesHelperObject");
+                    DontDestroyOnLoad(go);
+                    instance = go.AddComponent<NextFrame>();
+                }
+                waiting.Add(action);
+            }
+
+            void Update()
+            {
+                List<Action> now = waiting.ToList();
+                waiting.Clear();
+                foreach (Action action in now) action();
             }
         }
 
