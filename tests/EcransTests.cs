@@ -1,5 +1,5 @@
 // One test a job of scenes 0 and 1, played through the built host as a player would.
-// J25 (scene 3) has none: only the end of a game in scene 2 loads it, and scene 2 is not built yet.
+// J25 (scene 3, reached by winning a game) is in FinDePartieTests.
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;

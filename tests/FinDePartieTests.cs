@@ -47,10 +47,9 @@ public class FinDePartieTests
 
     static string Ligne(string ecran, string objet) { return Regex.Match(ecran, "^" + objet + ": .*$", RegexOptions.Multiline).Value; }
 
-    [Fact]
-    public void J23_LaFinDePartieGagneeOuPerdueEtLaSuite()
+    /// <summary>Mission 0 won (25 green cities): the intro, coal in the big countries, dams, deeper coal; about 285 turns.</summary>
+    static IEnumerable<string> VictoireMission0()
     {
-        // Mission 0 (25 green cities): coal in the big countries, dams, deeper coal; about 285 turns.
         var intro = new List<string> { "call WelcomeScreenScript.loadDifficultyScreen", "press WMG_Node_0", "call difficultyScreenScript.clickedBoutonGo" };
         for (int i = 0; i < 10; i++) intro.AddRange(new[] { "wait 3", "press boutonNextGameObj" });
         intro.AddRange(new[] { "wait 3", "press boutonOK", "wait 1.5", "call GameItselfScript.disableThat", "press boutonOK", "wait 1.5",
@@ -61,9 +60,15 @@ public class FinDePartieTests
             [11] = new[] { Active(Australie) }, [20] = new[] { Apprend(1) }, [22] = new[] { Active(USA), Active(Chine) }, [23] = new[] { Active(Inde) },
             [27] = new[] { Active(Russie) }, [28] = new[] { Active(Australie) }, [29] = new[] { Apprend(3) }, [31] = new[] { Active(Allemagne) },
         };
+        return intro.Concat(Joue(50, achats));
+    }
+
+    [Fact]
+    public void J23_LaFinDePartieGagneeOuPerdueEtLaSuite()
+    {
         string[] fin = { "show", "wait 5", "show", "press boutonNext", "show" };
         string prefs = Partie.Prefs();
-        string[] e = Ecrans(Partie.Joue(intro.Concat(Joue(50, achats)).Concat(fin).ToArray(), prefs));
+        string[] e = Ecrans(Partie.Joue(VictoireMission0().Concat(fin).ToArray(), prefs));
 
         Assert.Contains("texteDeFinTitre: You win !", e[0]);
         int score = int.Parse(Regex.Match(e[0], @"sousTexteDeFin: High score beaten ! : (\d+)\n").Groups[1].Value);
@@ -83,6 +88,31 @@ public class FinDePartieTests
         e = Ecrans(Partie.Joue(perdue.Concat(new[] { "show", "press boutonNext", "show" }).ToArray(), Partie.Prefs("l=1")));
         Assert.Contains("texteDeFinTitre: You lose\nsousTexteDeFin: Your score : 0 / 75\n", e[0]);
         Assert.StartsWith("scene 1", e[1]);
+    }
+
+    [Fact]
+    public void J25_UneMissionGagneeDebloqueLaSuivante()
+    {
+        string prefs = Partie.Prefs();
+        string[] e = Ecrans(Partie.Joue(VictoireMission0().Concat(new[] { "press boutonNext", "show", "press boutonTitre", "show" }).ToArray(), prefs));
+        Assert.StartsWith("scene 3", e[0]);
+        Assert.Contains("SceneEndUnlocksTitreNewUnlocksText: New features unlocked !", e[0]);
+        Assert.Contains("SceneEndUnlocksBoutonRetourQuestPageText: Next", e[0]);
+        Assert.Equal("1", Partie.Lit(prefs, "l"));
+        Assert.StartsWith("scene 0", e[1]);
+    }
+
+    [Fact]
+    public void UneMissionDejaDebloqueeNeChangeRien()
+    {
+        PlayerPrefs.Fichier(null);
+        PlayerPrefs.SetInt("h", 1);
+        PlayerPrefs.SetInt("l", 2);
+        var page = new GameObject("page").AddComponent<Page_Unlocks_Script>();
+        page.SceneEndUnlocksBoutonRetourQuestPageText = page.gameObject.AddComponent<Text>();
+        page.SceneEndUnlocksTitreNewUnlocksText = new GameObject("titre").AddComponent<Text>();
+        Player.Frame();
+        Assert.Equal(2, PlayerPrefs.GetInt("l"));
     }
 
     [Fact]
