@@ -12,8 +12,7 @@ namespace UnityEngine
 {
     public static class Debug
     {
-        public static bool affiche;
-        public static void Log(object message) { if (affiche) Console.Error.WriteLine(message); }
+        public static void Log(object message) { Console.Error.WriteLine(message); }
         public static void LogException(Exception ex) { Console.Error.WriteLine("Exception: " + ex); }
     }
 
@@ -202,13 +201,11 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public float orthographicSize = 5f;
-        public bool orthographic = true;
         public static Camera main
         {
             get { return (Camera)GameObject.tous.Where(g => g.activeInHierarchy).SelectMany(g => g.composants).FirstOrDefault(c => c is Camera && !c.detruit); }
         }
         public int pixelHeight { get { return Screen.height; } }
-        public int pixelWidth { get { return Screen.width; } }
         float aspect { get { return (float)Screen.width / Screen.height; } }
 
         public Vector3 ScreenToWorldPoint(Vector3 p)
@@ -222,12 +219,6 @@ namespace UnityEngine
         {
             Vector3 c = transform.position;
             return new Vector3((p.x - c.x) / (2f * orthographicSize * aspect) + 0.5f, (p.y - c.y) / (2f * orthographicSize) + 0.5f, p.z - c.z);
-        }
-
-        public Vector3 WorldToScreenPoint(Vector3 p)
-        {
-            Vector3 v = WorldToViewportPoint(p);
-            return new Vector3(v.x * Screen.width, v.y * Screen.height, v.z);
         }
     }
 

@@ -118,7 +118,6 @@ namespace UnityEngine
         internal bool prefab;
         public Transform transform { get; private set; }
         public bool activeSelf { get; internal set; } = true;
-        public string tag = "Untagged";
 
         public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, true) { }

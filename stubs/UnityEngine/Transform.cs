@@ -63,12 +63,6 @@ namespace UnityEngine
             parentInterne.enfants.Remove(this);
             parentInterne.enfants.Add(this);
         }
-
-        public Transform Find(string n)
-        {
-            foreach (Transform t in enfants) if (t.name == n) return t;
-            return null;
-        }
     }
 
     public class RectTransform : Transform
