@@ -106,7 +106,8 @@ public static partial class Scenes
         arbre.inGameMenuScript1 = menu;
         Texte(Bouton("boutonRetourScience", science.transform, menu, "disableThat"), out langue.texteBoutonRetourArrierePageScience);
         menu.panelSolidarite = Objet("panelSolidarite", page.transform, false);
-        menu.panelSolidarite.AddComponent<PrefabPanelSolidarite>();
+        PrefabPanelSolidarite solidarite = menu.panelSolidarite.AddComponent<PrefabPanelSolidarite>();
+        solidarite.mouette = Bouton("mouette", menu.panelSolidarite.transform, solidarite, "mouetteCliqued").GetComponent<Image>();
 
         GameObject pagePays = Page("canvasCountryPage", jeu, false);
         gestionPays.canvasCountryPage = pagePays;
@@ -124,7 +125,6 @@ public static partial class Scenes
         langue.BoutonTexteDevices = Ajoute<Text>("BoutonTexteDevices", pagePays.transform);
         ecranPays.panelDevices = Objet("panelDevices", pagePays.transform, false);
         ecranPays.panelWar = Objet("panelWar", pagePays.transform, false);
-        Bouton("boutonEndWar", ecranPays.panelWar.transform, ecranPays, "clickEndWar");
         ecranPays.BoutonPourAllerAuxDevicesOuAuxRessources = Texte(Bouton("boutonDevicesOuRessources", pagePays.transform, ecranPays, "showPanelDevices"), out ecranPays.texteDuBoutonPourAllerxDevicesOuAuxRessources);
         Texte(Bouton("boutonRetourPays", pagePays.transform, gestionPays, "boutonGetBackToMapClicked"), out langue.texteBoutonRetourArrierePagePays);
 
@@ -166,6 +166,17 @@ public static partial class Scenes
         partie.banquiseFAQ = Page("banquiseFAQ", jeu, false);
         canvasFASScript faq = partie.banquiseFAQ.AddComponent<canvasFASScript>();
         Bouton("boutonRetourFAQ", partie.banquiseFAQ.transform, faq, "buttoncbackMapClicked");
+        // Button i opens info panel 100 + i, whose text gives its title.
+        faq.listeTitresAnglais = new[] { "Goal of the game", "Fossil resources", "Green energies", "Wealth ranking", "Pollution", "A small country" };
+        faq.listeTitresFrancais = new[] { "But du jeu", "Ressources fossiles", "Énergies vertes", "Classement des richesses", "Pollution", "Un petit pays" };
+        faq.Boutons = new GameObject[6];
+        faq.texteBoutons = new Text[6];
+        for (int i = 0; i < 6; i++)
+        {
+            faq.Boutons[i] = Texte(Objet("boutonFAQ" + i, partie.banquiseFAQ.transform), out faq.texteBoutons[i]);
+            faq.Boutons[i].AddComponent<Image>();
+            faq.Boutons[i].AddComponent<Button>();
+        }
 
         GameObject fin = Page("panelEndGame", jeu, false);
         world.panelEndGame = fin;
@@ -173,6 +184,7 @@ public static partial class Scenes
         world.panelEndGameScript = peintre.panelEndGameScript = fin.AddComponent<canvasVictoryOrDefeatScreenScript>();
         Texte(Bouton("boutonNext", fin.transform, world.panelEndGameScript, "loadUnlockScreen"), out langue.TextBoutonNextVictoryScreen);
         world.panelEndGameScript.TextBoutonNextVictoryScreen = langue.TextBoutonNextVictoryScreen;
+        world.panelEndGameScript.boutonGameObjectHighScore = Texte(Bouton("boutonGameObjectHighScore", fin.transform, world.panelEndGameScript, "showLeaderboard", null, false), out world.panelEndGameScript.boutonHighScoreText);
     }
 
     /// <summary>The label of a button.</summary>

@@ -625,10 +625,11 @@ public class GameItselfScript : MonoBehaviour
 
     public void disableThat()
     {
-        // The teddy is removed on leaving; nounoursPlaced is left as it is.
+        // The teddy is removed on leaving, so Update stops moving it.
         if (nounoursPlaced)
         {
             Destroy(objectnounours);
+            nounoursPlaced = false;
         }
         InGame_Menu.SetActive(true);        
         InGameMenuScriptable.enabledthat();

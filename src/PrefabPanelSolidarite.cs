@@ -89,7 +89,7 @@ public class PrefabPanelSolidarite : MonoBehaviour {
 		maskedBlack.anchorMax = new Vector2(1, 0);
 	}
 
-	private void mouetteCliqued()
+	public void mouetteCliqued()
 	{
 		// Works only with a full gauge; it ends all wars and starts the drain.
 		if (chiffrePourcents >= 100) 
