@@ -69,8 +69,6 @@ namespace UnityEngine
             foreach (Coroutine c in coroutines.ToList())
                 if (!c.fini && c.derniereFrame < frame && Vivant(c.proprietaire) && c.Prete()) Avance(c);
             coroutines.RemoveAll(c => c.fini);
-            foreach (MonoBehaviour b in comportements.ToList())
-                if (Vivant(b) && b.demarre) Appelle(b, "LateUpdate");
             FinDeFrame();
         }
 
