@@ -64,6 +64,12 @@ public static partial class Scenes
         partie.canvasOfMine = (RectTransform)page.transform;
         partie.leMondeWhereToInstantiateTrans = monde.transform;
         partie.cam = cam;
+        partie.InGame_Menu = Page("canvasPageScience", jeu);
+        infos.panelInfosSlider = Objet("panelInfosSlider", page.transform);
+        infos.texteInfoSliderText = Ajoute<Text>("texteInfoSliderText", infos.panelInfosSlider.transform);
+        infos.texteInfoSlider = infos.texteInfoSliderText.gameObject;
+        infos.texteInfoSliderTransform = (RectTransform)infos.texteInfoSlider.transform;
+        world.temperatureGameoBjTexte = Ajoute<Text>("temperatureGameoBjTexte", page.transform);
         partie.pictoPenalite = Player.Prefab(Objet("pictoPenalite")).transform;
         partie.pictoPenalite.gameObject.AddComponent<prefabPenaliteScript>();
         partie.pictonounourse = Player.Prefab(Objet("nounours")).transform;
@@ -75,8 +81,16 @@ public static partial class Scenes
         date.accelerometrePanel = Objet("accelerometrePanel", page.transform, false);
         for (int vitesse = 0; vitesse < 3; vitesse++)
             Bouton("vitesse" + vitesse, date.accelerometrePanel.transform, date, "changespeed", vitesse);
+        Image[] fleches = new Image[6];
+        for (int i = 0; i < 6; i++) fleches[i] = Ajoute<Image>("flechevitesse" + i, date.accelerometrePanel.transform);
+        date.flechevitesse1_1 = fleches[0]; date.flechevitesse2_1 = fleches[1]; date.flechevitesse2_2 = fleches[2];
+        date.flechevitesse3_1 = fleches[3]; date.flechevitesse3_2 = fleches[4]; date.flechevitesse3_3 = fleches[5];
         date.textePause = Objet("textePause", page.transform, false);
         date.bullePause = Objet("bullePause", page.transform, false);
+        date.bullePauseRectTrans = (RectTransform)date.bullePause.transform;
+        GameObject boutonDate = Bouton("boutonDate", page.transform, date, "showacceleromettre");
+        date.texteDateGameObjectMois = Ajoute<Text>("texteDateGameObjectMois", boutonDate.transform);
+        date.texteDateGameObjectAnnee = Ajoute<Text>("texteDateGameObjectAnnee", boutonDate.transform);
         partie.BOutonsInterfaceGameObjects = new[]
         {
             Bouton("boutonScience", page.transform, partie, "disableThat"),
@@ -84,20 +98,22 @@ public static partial class Scenes
             Texte(Bouton("boutonGraphResources", page.transform, partie, "clickGRAPHResources"), out langue.texteBoutonFossileProduction),
             Texte(Bouton("boutonRanking", page.transform, classement, "boutonRankingClicked"), out langue.texteBoutonRankings),
             Bouton("boutonOptions", page.transform, partie, "optionButtonClicked"),
-            Bouton("boutonDate", page.transform, date, "showacceleromettre"),
+            boutonDate,
         };
         partie.TextECHooseLeadingCountryGameObj = Objet("TextECHooseLeadingCountryGameObj", page.transform, false);
         partie.TextECHooseLeadingCountryText = Ajoute<Text>("TextECHooseLeadingCountryText", partie.TextECHooseLeadingCountryGameObj.transform);
         page.AddComponent<pointsplayerArgentUpdateScript>();
         peintre.btLitCitiesScript = page.AddComponent<btLitCities>();
+        peintre.btLitCitiesScript.nbVillesLitBlanc = Ajoute<Text>("nbVillesLitBlanc", partie.BOutonsInterfaceGameObjects[1].transform);
         BtGraphScript jauge = page.AddComponent<BtGraphScript>();
         jauge.aiguille = Ajoute<Image>("aiguille", page.transform).gameObject;
         jauge.imageDemiCercle = Ajoute<Image>("imageDemiCercle", page.transform).gameObject;
         world.CompteurEnergieHeader = Objet("CompteurEnergieHeader", page.transform);
         world.CompteurEnergieHeader.AddComponent<compteurEnergieHeader>();
 
-        GameObject science = Page("canvasPageScience", jeu);
+        GameObject science = partie.InGame_Menu;
         InGameMenuScript menu = science.AddComponent<InGameMenuScript>();
+        menu.canvasPageScience = science;
         WMG_RandomGraph arbre = Perles(science);
         menu.wmg_random_script = arbre;
         menu.Game_itself = page;
@@ -116,14 +132,23 @@ public static partial class Scenes
         gestionPays.canvasCountryScreenScript1 = ecranPays;
         ecranPays.boutonBuyPrefab = menu.boutonBuyPrefab;
         ecranPays.panelUneRessource = Player.Prefab(Objet("panelUneRessource"));
-        ecranPays.panelUneRessource.AddComponent<PageCountry_PanelNewResourceScript>();
-        Bouton("boutonRessource", ecranPays.panelUneRessource.transform, ecranPays.panelUneRessource.GetComponent<PageCountry_PanelNewResourceScript>(), "ResourceClicked");
+        PageCountry_PanelNewResourceScript ressource = ecranPays.panelUneRessource.AddComponent<PageCountry_PanelNewResourceScript>();
+        Bouton("boutonRessource", ecranPays.panelUneRessource.transform, ressource, "ResourceClicked");
+        ressource.panneauNewSource = Objet("panneauNewSource", ressource.transform, false);
+        ressource.panneauNewSourceRectTransf = (RectTransform)ressource.panneauNewSource.transform;
+        ressource.texteNouvelleRessource = Ajoute<Text>("texteNouvelleRessource", ressource.panneauNewSource.transform);
+        ressource.imageclickedover = Objet("imageclickedover", ressource.transform, false);
+        ressource.imageclickedoverRolled = (RectTransform)ressource.imageclickedover.transform;
         ecranPays.unDevicePrefab = Player.Prefab(Objet("pictoDevice"));
         pictoDeviceEcranCountryScript picto = ecranPays.unDevicePrefab.AddComponent<pictoDeviceEcranCountryScript>();
         Bouton("boutonDevice", ecranPays.unDevicePrefab.transform, picto, "onClickShowMeExplanationsAboutThisDevice");
         langue.BoutonResources = Ajoute<Text>("BoutonResources", pagePays.transform);
         langue.BoutonTexteDevices = Ajoute<Text>("BoutonTexteDevices", pagePays.transform);
         ecranPays.panelDevices = Objet("panelDevices", pagePays.transform, false);
+        ecranPays.panelResources = Objet("panelResources", pagePays.transform);
+        ecranPays.panelResourcesAvecResources = Objet("panelResourcesAvecResources", ecranPays.panelResources.transform);
+        ecranPays.texteAucuneRessource = Objet("texteAucuneRessource", pagePays.transform, false);
+        ecranPays.texteAucuneRessourceTexte = Ajoute<Text>("texteAucuneRessourceTexte", ecranPays.texteAucuneRessource.transform);
         ecranPays.panelWar = Objet("panelWar", pagePays.transform, false);
         ecranPays.BoutonPourAllerAuxDevicesOuAuxRessources = Texte(Bouton("boutonDevicesOuRessources", pagePays.transform, ecranPays, "showPanelDevices"), out ecranPays.texteDuBoutonPourAllerxDevicesOuAuxRessources);
         Texte(Bouton("boutonRetourPays", pagePays.transform, gestionPays, "boutonGetBackToMapClicked"), out langue.texteBoutonRetourArrierePagePays);
@@ -212,6 +237,10 @@ public static partial class Scenes
         script.boutonOKTexte = Ajoute<Text>("boutonOKTexte", script.boutonGameObj.transform);
         script.boutonRetry = Bouton("boutonRetry", panneau.transform, script, "boutonRetryClicked", null, false);
         script.boutonRetryTexte = Ajoute<Text>("boutonRetryTexte", script.boutonRetry.transform);
+        script.boutonSHowHighScore = Objet("boutonSHowHighScore", panneau.transform, false);
+        script.boutonSHowHighScoreTexte = Ajoute<Text>("boutonSHowHighScoreTexte", script.boutonSHowHighScore.transform);
+        script.imagecourbeGameobject = Objet("imagecourbeGameobject", panneau.transform);
+        script.imagecourbe = Ajoute<Image>("imagecourbe", script.imagecourbeGameobject.transform);
         return panneau;
     }
 
@@ -223,6 +252,7 @@ public static partial class Scenes
         bouton.AddComponent<Image>();
         bouton.AddComponent<Button>().onClick.AddPersistentListener(script, "clickedbutton");
         script.nomBouton = Ajoute<Text>("nomBouton", bouton.transform);
+        script.imageBoutonForColor = bouton.GetComponent<Image>();
         return bouton;
     }
 }

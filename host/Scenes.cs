@@ -45,7 +45,13 @@ public static partial class Scenes
         perles.emptyGraphPrefab = Player.Prefab(Objet("graphe"));
         perles.emptyGraphPrefab.AddComponent<WMG_Random_Graph>();
         perles.empytBulleChiffre = Player.Prefab(Objet("bulle"));
-        perles.empytBulleChiffre.AddComponent<emptyBulleChiffre>();
+        emptyBulleChiffre bulle = perles.empytBulleChiffre.AddComponent<emptyBulleChiffre>();
+        bulle.ressourcePicto = Objet("ressourcePicto", bulle.transform);
+        bulle.ressource = Ajoute<Image>("ressource", bulle.ressourcePicto.transform);
+        bulle.grosrongblancgameobj = Objet("grosrongblancgameobj", bulle.transform);
+        bulle.GrosRondBlanc = Ajoute<Image>("GrosRondBlanc", bulle.grosrongblancgameobj.transform);
+        bulle.rondAvecPrix = Objet("rondAvecPrix", bulle.transform);
+        bulle.rondAvecPrixImage = Ajoute<Image>("rondAvecPrixImage", bulle.rondAvecPrix.transform);
         return perles;
     }
 
@@ -53,8 +59,12 @@ public static partial class Scenes
     {
         GameObject intro = Player.Prefab(Objet("intro"));
         tutoScript tuto = intro.AddComponent<tutoScript>();
+        tuto.ImagesGameobj = Objet("ImagesGameobj", intro.transform);
+        tuto.Images = Ajoute<Image>("Images", tuto.ImagesGameobj.transform);
         tuto.boutonNextSlide = Bouton("boutonNextGameObj", intro.transform, tuto, "boutonNextSlideOushed").GetComponent<Button>();
         tuto.boutonNextGameObj = tuto.boutonNextSlide.gameObject;
+        tuto.texteboutonSuite = Ajoute<Text>("texteboutonSuite", tuto.boutonNextGameObj.transform);
+        tuto.texteboutonSuite.text = "Next";
         tuto.boutonRetourGameObj = Bouton("boutonRetourGameObj", intro.transform, tuto, "endParcoursReached", null, false);
         tuto.skipIntro = Bouton("skipIntro", intro.transform, tuto, "endParcoursReached", null, false);
         tuto.skipIntroTexte = Ajoute<Text>("skipIntroTexte", tuto.skipIntro.transform);

@@ -259,8 +259,8 @@ public class GameItselfScript : MonoBehaviour
 
                     PanelInfosScript.instance.cyclePanelInfo();
 
-                    // Shown once, only on level 1, when the tested country reaches first place.
-                    if (!apparitionPanelInfoQuandChinePremiere && difficultyScreenScript.levelChoisi == 1 && AgenceNotationScript.countryclassPaysATested.rank <= 1)
+                    // Shown once, only on level 3, when the tested country reaches first place.
+                    if (!apparitionPanelInfoQuandChinePremiere && difficultyScreenScript.levelChoisi == 3 && AgenceNotationScript.countryclassPaysATested.rank <= 1)
                     {
                         PanelInfosScript.instance.openPanel(canvasPageGame, 16, false, string.Empty, false);
                         apparitionPanelInfoQuandChinePremiere = true;

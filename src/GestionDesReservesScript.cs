@@ -147,7 +147,7 @@ public void activeConsommationReservesFossiles ()
 		// shareFossileDispoBetweenCountriesAlongTheirWealth on the next pass, once premierTour is
 		// false.
 		reservesNUCLEAIREDisponiblesCetteAnneeWORLDXIntensitesARepartir = reservesNUCLEAIREDisponiblesCetteAnneeWORLD * WorldClass.instance.intensiteEnergetiqueNucleaire;
-		reservesFOSSILESDisponiblesCetteAnneeWORLDXIntensitesARepartir = reservesFossilesDisponiblesCetteAnnee * WorldClass.instance.intensiteEnergetiqueCoal
+		reservesFOSSILESDisponiblesCetteAnneeWORLDXIntensitesARepartir = reservesCOALDisponiblesCetteAnneeWORLD * WorldClass.instance.intensiteEnergetiqueCoal
 																		+ (reservesOILDisponiblesCetteAnneeWORLD * WorldClass.instance.intensiteEnergetiqueOil) + (reservesGASDisponiblesCetteAnneeWORLD * WorldClass.instance.intensiteEnergetiqueGas);
 		if(difficultyScreenScript.levelChoisi == 0)
 		{

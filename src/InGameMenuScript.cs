@@ -262,9 +262,9 @@ public class InGameMenuScript : MonoBehaviour {
         string nomDeCompetence = dictionaryCompetences[competenceSelectedNowString].nomCompetence;
 
         if (nomDeCompetence == TypeRessourceEnergetique.coalEnergy) {
-            // Runs once per game, and only on the first difficulty. The first coal purchase raises
-            // coalclickedveryfirstTime and opens tutorial panel 3.
-            if (firstimecoalForAPparitionInfosPanel == true && difficultyScreenScript.levelChoisi == 0) {
+            // Runs once per game. The first coal purchase raises coalclickedveryfirstTime and, on the
+            // first difficulty, opens tutorial panel 3.
+            if (firstimecoalForAPparitionInfosPanel == true) {
                 // The event is null while nobody subscribes.
                 if (coalclickedveryfirstTime != null) {
                     coalclickedveryfirstTime();

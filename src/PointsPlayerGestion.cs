@@ -49,14 +49,9 @@ public class PointsPlayerGestion : MonoBehaviour {
 
             }
             cadeauSemestre = !cadeauSemestre;
-            // Both rank branches set the flag, so whenever paysATraquer is not empty, every June
-            // pays out.
+            // While the tracked country is first, every June pays out.
             if (AgenceNotationScript.paysATraquer != string.Empty) {
 				if (AgenceNotationScript.countryclassPaysATested.rank <= 1) {
-					if (!faireLeCalcul) {
-						faireLeCalcul = true;
-					}
-				} else {
 					if (!faireLeCalcul) {
 						faireLeCalcul = true;
 					}

@@ -89,7 +89,7 @@ public class PrefabPanelSolidarite : MonoBehaviour {
 		maskedBlack.anchorMax = new Vector2(1, 0);
 	}
 
-	public void mouetteCliqued()
+	private void mouetteCliqued()
 	{
 		// Works only with a full gauge; it ends all wars and starts the drain.
 		if (chiffrePourcents >= 100) 

@@ -478,7 +478,7 @@ public class canvasCountryScreenScript : MonoBehaviour
             }
             else
             {
-                titreResource.text = laressourceclicked.laRessource.nomTypeRessourceDeBase + " mine, working";
+                titreResource.text = TypeRessourceEnergetique.returnTexteDansBonLangageSelonType(laressourceclicked.laRessource.nomTypeRessourceDeBase, false, false) + " mine, working";
                 descriptionResource.text = string.Empty;
             }
         }
@@ -499,7 +499,7 @@ public class canvasCountryScreenScript : MonoBehaviour
         }
         else
         {
-            laphrase = "Coqt of construction : " + coutDeviceOfCOuntry + "$ every 6 months";
+            laphrase = "Cost of construction : " + coutDeviceOfCOuntry + "$ every 6 months";
         }
         titreResource.text = TypeRessourceEnergetique.returnTexteDansBonLangageSelonType(undeviceclicked.typederessourceEnergetiqueVerte.nom, false, false);
         descriptionResource.text = laphrase;

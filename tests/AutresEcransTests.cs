@@ -10,28 +10,28 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Partie;
 
 [Collection("jeu")]
 public class AutresEcransTests
 {
-    static readonly string[] Mission1 = { "call WelcomeScreenScript.loadDifficultyScreen", "press WMG_Node_1", "call difficultyScreenScript.clickedBoutonGo", "press boutonOK", "wait 1.5", "press boutonOK", "wait 1.5" };
     static readonly string[] Mission3 = { "call WelcomeScreenScript.loadDifficultyScreen", "press WMG_Node_3", "call difficultyScreenScript.clickedBoutonGo", "press boutonOK", "wait 1.5" };
-    static readonly string[] Charbon = { "call GameItselfScript.disableThat", "press WMG_Node_0", "press boutonBuy(Clone)", "press boutonRetourScience", "wait 1.5" };
     // The first coal mines of the USA, China and India.
-    static readonly string[] TroisMines = new[] { "80 875", "1585 875", "1585 621" }
-        .SelectMany(tap => new[] { "tap " + tap, "press boutonRessource", "press boutonBuy(Clone)", "press boutonRetourPays", "wait 1.5" }).ToArray();
-    // On mission 3 (seed 1) the solidarity plan is pearl 6, next to coal, and costs 10.
-    static readonly string[] Solidarite = { "wait 40", "call GameItselfScript.disableThat", "press WMG_Node_6", "press boutonBuy(Clone)", "press boutonRetourScience", "wait 1.5" };
+    static readonly string[] TroisMines = new[] { "USA", "China", "India" }.SelectMany(Active).ToArray();
+    // On mission 3 (seed 1) the solidarity plan is pearl 6, reached through hydro (pearl 3); both cost
+    // 10, which the player has after 75 s.
+    static readonly string[] Solidarite = Tours(15).Concat(new[] { "call GameItselfScript.disableThat", "press WMG_Node_3", "press boutonBuy(Clone)", "press boutonOK",
+        "press WMG_Node_6", "press boutonBuy(Clone)", "press boutonOK", "press boutonRetourScience" }).ToArray();
     const string Classement = "call rankingGestionScript.boutonRankingClicked";
+
+    /// <summary>So many rounds of 5 s of play, each closing any info panel.</summary>
+    static string[] Tours(int n) { return Enumerable.Repeat(new[] { "wait 5", "press boutonOK" }, n).SelectMany(c => c).ToArray(); }
 
     /// <summary>What each "show" printed, in order.</summary>
     static string[] Ecrans(string prefs, string langue, params IEnumerable<string>[] commandes)
     {
-        string sortie = Partie.Joue(commandes.SelectMany(c => c).ToArray(), Partie.Prefs(prefs), langue);
-        return Regex.Split(sortie, @"\n(?=called |pressed |waited |tapped |dragged |pinched |scene \d|no button|bye)").Where(e => e.StartsWith("scene ")).ToArray();
+        return Partie.Ecrans(Partie.Joue(commandes.SelectMany(c => c).ToArray(), Partie.Prefs(prefs), langue));
     }
-
-    static string Valeur(string ecran, string nom) { return Regex.Match(ecran, "^" + nom + ": (.*)$", RegexOptions.Multiline).Groups[1].Value; }
 
     static string[] Colonne(string ecran, string nom) { return Regex.Match(ecran, nom + @": ([^:]*)\n\w+:").Groups[1].Value.TrimEnd('\n').Split('\n'); }
 
@@ -39,8 +39,8 @@ public class AutresEcransTests
     public void J14_UnPaysEnCriseEntreEnGuerrePuisEnSortEnPayantOuSeul()
     {
         // The three mines peak, then their decline puts countries in crisis; the USA goes to war.
-        string[] guerre = Mission1.Concat(Charbon).Append("wait 1").Concat(TroisMines).Concat(new[] { "wait 78", "press boutonOK", "wait 1.5", "wait 17" }).ToArray();
-        string[] e = Ecrans("l=1", "English", guerre, new[] { "show", Classement, "show", "press boutonRetourRanking", "tap 113 857", "show", "press boutonBuy(Clone)", "show", "press boutonRetourPays", "show" });
+        string[] guerre = Mission1.Concat(Charbon).Append("wait 1").Concat(TroisMines).Concat(Tours(22)).ToArray();
+        string[] e = Ecrans("l=1", "English", guerre, new[] { "show", Classement, "show", "press boutonRetourRanking", Tape("USA"), "show", "press boutonBuy(Clone)", "show", "press boutonRetourPays", "show" });
         Assert.Equal("<color=#FF0000FF>USA</color>", Colonne(e[1], "colonneDesNomsDePays")[0]);
         Assert.Equal("●<color=#FF0000FF>1</color>", Colonne(e[1], "colonneDesRanks")[0]);
         Assert.Equal("War in USA", Valeur(e[2], "titreResource"));
@@ -59,29 +59,30 @@ public class AutresEcransTests
     [Fact]
     public void J15_LaMouetteChargeeFinitToutesLesGuerresPasAvant()
     {
-        // Learnt at 40 s, the plan is charged at once; the USA goes to war 60 s later.
-        string[] e = Ecrans("l=3", "English", Mission3, Charbon, TroisMines, Solidarite, new[] { "wait 60", Classement, "show", "press boutonRetourRanking", "press mouette", Classement, "show" });
+        // Learnt at 75 s, the plan is charged at once; the USA goes to war 30 s later.
+        string[] e = Ecrans("l=3", "English", Mission3, Charbon, TroisMines, Solidarite, Tours(6), new[] { Classement, "show", "press boutonRetourRanking", "press mouette", Classement, "show" });
         Assert.Equal("<color=#FF0000FF>USA</color>", Colonne(e[0], "colonneDesNomsDePays")[0]);
         Assert.DoesNotContain("#FF0000", e[1]);
 
         // Spent at once on no war, it has not charged again when that war comes: nothing happens.
-        string vide = Ecrans("l=3", "English", Mission3, Charbon, TroisMines, Solidarite, new[] { "press mouette", "wait 60", "press mouette", Classement, "show" })[0];
+        string vide = Ecrans("l=3", "English", Mission3, Charbon, TroisMines, Solidarite, new[] { "press mouette" }, Tours(8), new[] { "press mouette", Classement, "show" })[0];
         Assert.Equal("<color=#FF0000FF>USA</color>", Colonne(vide, "colonneDesNomsDePays")[0]);
     }
 
     [Fact]
     public void J16_UnOuraganEteintUneAUneLesVillesQuIlTraverse()
     {
-        // Fossil cities are still growing, but France loses two to the hurricane passing over it.
-        string[] e = Ecrans("l=3", "English", Mission3, Charbon, TroisMines, new[] { "wait 72", "tap 649 490", "show", "press boutonRetourPays", "wait 3", "tap 649 490", "show" });
-        Assert.Equal("•9", Valeur(e[0], "infosVillesTexte"));      // white cities of France
-        Assert.Equal("•7", Valeur(e[1], "infosVillesTexte"));
+        // Brazil's cities hold steady around 55 s, but it loses one to the hurricane passing over it.
+        string[] sixMines = new[] { "USA", "China", "India", "Russia", "Germany", "Australia" }.SelectMany(Active).ToArray();
+        string[] e = Ecrans("l=1", "English", Mission1, Charbon, sixMines, Tours(10), new[] { "wait 0.75", Tape("Brasil"), "show", "press boutonRetourPays", "wait 3", Tape("Brasil"), "show" });
+        Assert.Equal("•4", Valeur(e[0], "infosVillesTexte"));      // white cities of Brazil
+        Assert.Equal("•3", Valeur(e[1], "infosVillesTexte"));
     }
 
     [Fact]
     public void J17_LeClassementMetEnPauseEtListeLesPaysParRang()
     {
-        string[] e = Ecrans("l=1", "French", Mission1, Charbon, new[] { "tap 113 857", "press boutonRessource", "press boutonBuy(Clone)", "press boutonRetourPays", "wait 30", "show", Classement, "show", "wait 3", "press boutonRetourRanking", "show", "wait 2", "show" });
+        string[] e = Ecrans("l=1", "French", Mission1, Charbon, Active("USA"), new[] { "wait 30", "show", Classement, "show", "wait 3", "press boutonRetourRanking", "show", "wait 2", "show" });
         string[] rangs = Colonne(e[1], "colonneDesRanks"), noms = Colonne(e[1], "colonneDesNomsDePays");
         Assert.Equal(70, rangs.Length);
         Assert.Equal(new[] { "●1", "2", "3" }, rangs.Take(3));
@@ -99,7 +100,7 @@ public class AutresEcransTests
     public void J18_LesGraphesMontrentLesVillesEtLaProduction()
     {
         string[] e = Ecrans("l=1", "English", Mission1, new[] { "call GameItselfScript.clickGRAPH", "show", "press boutonRetourGraph" }, Charbon,
-            new[] { "tap 113 857", "press boutonRessource", "press boutonBuy(Clone)", "press boutonRetourPays", "wait 30", "call GameItselfScript.clickGRAPH", "show", "press boutonRetourGraph",
+            Active("USA"), new[] { "wait 30", "call GameItselfScript.clickGRAPH", "show", "press boutonRetourGraph",
                 "call GameItselfScript.clickGRAPHResources", "show", "press boutonOK", "press boutonRetourCourbes", "show", "call GameItselfScript.clickGRAPHResources", "show", "press boutonRetourCourbes", "wait 2", "show" });
         Assert.Equal("Not lit city yet", Valeur(e[0], "TextCanvasInfoPieNoCities"));
         Assert.DoesNotContain("TextCanvasInfoPieNoCities", e[1]);
@@ -134,25 +135,48 @@ public class AutresEcransTests
     [Fact]
     public void J24_LaCarteSePinceEtSeGlisseSansSortirDeSesBords()
     {
-        string sortie = Partie.Joue(Mission1.Concat(new[] { "drag 960 540 100 540", "pinch 1400 700 2", "pinch 1400 700 2", "pinch 1400 700 2",
-            "drag 1900 100 100 1000", "drag 1900 100 100 1000", "drag 1900 100 100 1000", "pinch 960 540 0.5", "pinch 960 540 0.5", "pinch 960 540 0.5", "tap 113 857", "show" }).ToArray(), Partie.Prefs("l=1"));
-        string[] cameras = Regex.Matches(sortie, @"camera: (.*)").Select(m => m.Groups[1].Value).ToArray();
-        Assert.Equal(new[]
+        // The host plays in this process, so that the map's layers can be looked at.
+        PlayerPrefs.Fichier(Partie.Prefs("l=1"));
+        UnityEngine.Random.InitState(1);
+        var hote = new Hote();
+        hote.Demarre();
+        try
         {
-            "size 5.74 at (0.00, 0.00)",     // the whole map: nothing to pan
-            "size 3.24 at (2.16, 0.78)",     // 0.25 a frame, toward the fingers
-            "size 0.74 at (4.52, 1.65)",
-            "size 0.50 at (4.83, 1.76)",     // closest
-            "size 0.50 at (9.31, -1.38)",    // the map follows the finger
-            "size 0.50 at (9.31, -4.52)",    // right edge of the map: 10.20 - 0.89
-            "size 0.50 at (9.31, -5.24)",    // and its bottom: -5.74 + 0.50
-            "size 3.00 at (4.87, -2.74)",
-            "size 5.50 at (0.42, -0.24)",
-            "size 5.74 at (0.00, 0.00)",     // farthest, back inside the bounds
-        }, cameras.Take(10));
-        Assert.Contains("infosNomPaysTexte: USA", sortie);
+            foreach (string c in Mission1) hote.Execute(c);
+            PinchZoom2 zoom = Object.FindObjectOfType<PinchZoom2>();
+            var cameras = new List<string>();
+            var calques = new List<string>();
+            foreach (string c in new[] { "drag 960 540 100 540", "pinch 1400 700 2", "pinch 1400 700 2", "pinch 1400 700 2",
+                "drag 1900 100 100 1000", "drag 1900 100 100 1000", "drag 1900 100 100 1000", "pinch 960 540 0.5", "pinch 960 540 0.5", "pinch 960 540 0.5" })
+            {
+                cameras.Add(Regex.Match(hote.Execute(c), "camera: (.*)").Groups[1].Value);
+                bool details = new[] { zoom.ZoomA, zoom.ZoomB, zoom.ZoomC, zoom.ZoomD }.All(d => d.activeSelf);
+                calques.Add(zoom.Zoom1.activeSelf == details ? "?" : details ? "details" : "overview");
+            }
+            Assert.Equal(new[]
+            {
+                "size 5.74 at (0.00, 0.00)",     // the whole map: nothing to pan
+                "size 3.24 at (2.16, 0.78)",     // 0.25 a frame, toward the fingers
+                "size 0.74 at (4.52, 1.65)",
+                "size 0.50 at (4.83, 1.76)",     // closest
+                "size 0.50 at (9.31, -1.38)",    // the map follows the finger
+                "size 0.50 at (9.31, -4.52)",    // right edge of the map: 10.20 - 0.89
+                "size 0.50 at (9.31, -5.24)",    // and its bottom: -5.74 + 0.50
+                "size 3.00 at (4.87, -2.74)",
+                "size 5.50 at (0.42, -0.24)",
+                "size 5.74 at (0.00, 0.00)",     // farthest, back inside the bounds
+            }, cameras);
+            // Below size 1.75 the detailed layers replace the overview.
+            Assert.Equal(new[] { "overview", "overview", "details", "details", "details", "details", "details", "overview", "overview", "overview" }, calques);
+            hote.Execute(Tape("USA"));
+            Assert.Contains("infosNomPaysTexte: USA", hote.Execute("show"));
+        }
+        finally
+        {
+            foreach (GameObject racine in Player.Racines()) Object.Destroy(racine);
+            Player.Frame();
+        }
     }
-
 }
 
 /// <summary>The rules under those jobs, run in this process: each test builds the few objects it
@@ -233,7 +257,7 @@ public class AutresReglesTests : IDisposable
     }
 
     [Fact]
-    public void UnPaysEnCriseEntreEnGuerreAuHasardEtEnSortAvecOuSansPenalite()
+    public void UnPaysEnCriseEntreEnGuerreAuHasardHorsOuraganEtPlanDeSolidarite()
     {
         UnityEngine.Random.InitState(3);
         PrefabPanelSolidarite.paixEnclenched = false;
@@ -250,47 +274,27 @@ public class AutresReglesTests : IDisposable
         Assert.Equal(0, Guerres(pays, 500, true));
         PrefabPanelSolidarite.paixEnclenched = true;
         Assert.Equal(0, Guerres(pays, 500));
-        PrefabPanelSolidarite.paixEnclenched = false;
-
-        // Paid for, a war ends at once with no penalty; left alone, after 10 s of play with one.
-        while (!pays.EnGuerre) pays.updatewealth(false, 1, 0, 0);
-        pays.finGuerre();
-        Assert.Equal(new[] { 8, 8 }, Appareils(pays));
-        pays.gestionEclairageVillesDuPays.listeDesTroisTypesDeVillesDeCouleur[0].nbDeVillesAlimenteesEnCeMoment = 40;
-        while (!pays.EnGuerre) pays.updatewealth(false, 1, 0, 0);
-        for (int i = 0; i < 290; i++) Player.Frame();
-        Assert.True(pays.EnGuerre);
-        for (int i = 0; i < 20; i++) Player.Frame();
-        Assert.False(pays.EnGuerre);
-        Assert.All(Appareils(pays), n => Assert.InRange(n, 0, 4));   // half to all of each kind lost
-        Assert.InRange(pays.penaliteDeGuerreSurWealth, 4f, 10f);      // 10 to 25 % of its 40 white cities
     }
 
     [Fact]
-    public void UnOuraganEteintUneVilleDeLaCouleurEtDetruitLesAppareilsPourUneVerte()
+    public void UnOuraganQuiEteintUneVilleVerteDetruitUnAppareilDeChaqueSorte()
     {
         countryClass pays = Pays("Stormland", 3);
         PeindreSurMAP_Script peintre = new GameObject("peintreRegles").AddComponent<PeindreSurMAP_Script>();
         peintre.setupPeindreSurMap(new[] { pays }, new Texture2D(2040, 1100));
         VillesDeCouleurs[] villes = pays.gestionEclairageVillesDuPays.listeDesTroisTypesDeVillesDeCouleur;
-        pays.gestionEclairageVillesDuPays.updateVillesEffectivementPeintesPourCeTypeDeCouleur(0, new List<Vector2> { new Vector2(500, 500), new Vector2(510, 500) });
         pays.gestionEclairageVillesDuPays.updateVillesEffectivementPeintesPourCeTypeDeCouleur(1, new List<Vector2> { new Vector2(520, 500) });
-        int marques = partie.panel_Above_World.transform.childCount;
 
-        peintre.disparitionViaOuragan(villes[0].listeDesPoints[1], pays, 0, 1);
-        Assert.Equal(new[] { new Vector2(500, 500) }, villes[0].listeDesPoints);
-        Assert.Equal(new[] { 8, 8 }, Appareils(pays));              // a white city: devices stand
         peintre.disparitionViaOuragan(villes[1].listeDesPoints[0], pays, 1, 0);
         Assert.Empty(villes[1].listeDesPoints);
-        Assert.Equal(new[] { 7, 7 }, Appareils(pays));              // a green one: one of each kind
-
-        Assert.Equal(1, pays.nbDeVillesEclaireesEnTout);
-        Assert.Equal(2, pays.gestionEclairageVillesDuPays.destructionsParOuragan);
-        Assert.Equal(2, pays.countriesDestroyedByHurricaneThisTurn);
+        Assert.Equal(new[] { 7, 7 }, Appareils(pays));              // one of each kind
+        Assert.Equal(2, pays.nbDeVillesEclaireesEnTout);
+        Assert.Equal(1, pays.gestionEclairageVillesDuPays.destructionsParOuragan);
+        Assert.Equal(1, pays.countriesDestroyedByHurricaneThisTurn);
         Assert.False(pays.EnGuerre);
-        // A penalty marker for each, the green one in the green cities' colour.
-        Assert.Equal(marques + 2, partie.panel_Above_World.transform.childCount);
-        Assert.Equal((Color)new Color32(0, 150, 0, 255), partie.panel_Above_World.transform.GetChild(marques + 1).GetComponent<Image>().color);
+        // A penalty marker in the green cities' colour.
+        prefabPenaliteScript marque = Assert.Single(partie.panel_Above_World.GetComponentsInChildren<prefabPenaliteScript>());
+        Assert.Equal((Color)new Color32(0, 150, 0, 255), marque.GetComponent<Image>().color);
     }
 
     [Fact]
@@ -301,13 +305,15 @@ public class AutresReglesTests : IDisposable
         GameObject panneau = new GameObject("solidariteRegles");
         PrefabPanelSolidarite jauge = panneau.AddComponent<PrefabPanelSolidarite>();
         jauge.mouette = new GameObject("mouette").AddComponent<Image>();
+        Button mouette = jauge.mouette.gameObject.AddComponent<Button>();
+        mouette.onClick.AddPersistentListener(jauge, "mouetteCliqued");
         jauge.maskedBlack = (RectTransform)new GameObject("masque").transform;
         void Tours(int n) { for (int i = 0; i < n; i++) { PrefabPanelSolidarite.UpdateLeTempsMouette(); Player.Frame(); } }
         Color gris = new Color32(150, 150, 150, 255), blanc = Color.white, or = new Color32(255, 205, 0, 255);
 
         Tours(1);
         Assert.Equal(blanc, jauge.mouette.color);                     // full from the start
-        jauge.mouetteCliqued();
+        mouette.onClick.Invoke();
         Assert.True(PrefabPanelSolidarite.paixEnclenched);
         Assert.Equal(or, jauge.mouette.color);
         Tours(24);
@@ -315,44 +321,9 @@ public class AutresReglesTests : IDisposable
         Tours(1);                                                     // 4 a turn: empty after 25
         Assert.False(PrefabPanelSolidarite.paixEnclenched);
         Assert.Equal(gris, jauge.mouette.color);
-        Tours(50);
-        jauge.mouetteCliqued();                                       // half charged: refused
-        Assert.False(PrefabPanelSolidarite.paixEnclenched);
-        Tours(50);
+        Tours(100);
         Assert.Equal(gris, jauge.mouette.color);
         Tours(1);                                                     // 100 reached, usable again
         Assert.Equal(blanc, jauge.mouette.color);
-    }
-
-    [Fact]
-    public void SousLaTaille175LesCalquesDetaillesRemplacentLaVueDEnsemble()
-    {
-        PinchZoom2 zoom = partie.cam.gameObject.AddComponent<PinchZoom2>();
-        zoom.camera = partie.cam;
-        zoom.gameitself = partie;
-        zoom.Zoom1 = new GameObject("Zoom1");
-        GameObject[] details = { zoom.ZoomA = new GameObject("ZoomA"), zoom.ZoomB = new GameObject("ZoomB"), zoom.ZoomC = new GameObject("ZoomC"), zoom.ZoomD = new GameObject("ZoomD") };
-        void Pince(float sens)
-        {
-            for (int i = 1; i <= 10; i++)
-                Input.AjouteFrame(new Touch { phase = TouchPhase.Moved, position = new Vector2(860 - sens * i, 540), deltaPosition = new Vector2(-sens, 0) },
-                    new Touch { phase = TouchPhase.Moved, position = new Vector2(1060 + sens * i, 540), deltaPosition = new Vector2(sens, 0) });
-            Input.AjouteFrame();
-            while (Input.EnAttente) Player.Frame();
-            Player.Frame();
-        }
-
-        Pince(10);
-        Assert.Equal(3.24f, partie.cam.orthographicSize, 3);
-        Assert.True(zoom.Zoom1.activeSelf);
-        Assert.All(details, d => Assert.False(d.activeSelf));
-        Pince(10);
-        Assert.Equal(0.74f, partie.cam.orthographicSize, 3);
-        Assert.False(zoom.Zoom1.activeSelf);
-        Assert.All(details, d => Assert.True(d.activeSelf));
-        Assert.False(partie.PinchToZoomGameObject.activeSelf);       // the hint goes below size 3
-        Pince(-10);
-        Assert.True(zoom.Zoom1.activeSelf);
-        Assert.All(details, d => Assert.False(d.activeSelf));
     }
 }

@@ -3,7 +3,6 @@
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;
-using UnityEngine;
 using Xunit;
 
 [Collection("jeu")]
@@ -12,12 +11,6 @@ public class EcransTests
     const string Missions = "call WelcomeScreenScript.loadDifficultyScreen";
     const string ModesLibres = "call WelcomeScreenScript.buttonfreemodeclicked";
     const string Go = "call difficultyScreenScript.clickedBoutonGo";
-
-    /// <summary>The output of each command, in order.</summary>
-    static string[] Reponses(string sortie)
-    {
-        return Regex.Split(sortie, @"\n(?=called |pressed |waited |scene \d|no button|bye)");
-    }
 
     static int Etoiles(string ecran) { return Regex.Matches(ecran, @"^letexte: Lv\d$", RegexOptions.Multiline).Count; }
 
@@ -43,7 +36,7 @@ public class EcransTests
     public void J2_MissionsOuvreLaListeDesSixMissions()
     {
         string prefs = Partie.Prefs();
-        string ecran = Reponses(Partie.Joue(new[] { Missions, "show" }, prefs, "French"))[1];
+        string ecran = Partie.Ecrans(Partie.Joue(new[] { Missions, "show" }, prefs, "French"))[0];
         Assert.StartsWith("scene 1", ecran);
         Assert.Contains("titreDescription: Choisissez une mission", ecran);
         Assert.Equal(6, Etoiles(ecran));
@@ -54,12 +47,12 @@ public class EcransTests
     [Fact]
     public void J3_ModesLibresAttendentLaTroisiemeMission()
     {
-        string refus = Reponses(Partie.Joue(new[] { ModesLibres, "show" }))[1];
+        string refus = Partie.Ecrans(Partie.Joue(new[] { ModesLibres, "show" }))[0];
         Assert.StartsWith("scene 0", refus);
         Assert.Contains("textePanelNoticeFreeModeThirdLevel: Reach the third mission to unlock the free mode", refus);
 
         string prefs = Partie.Prefs("l=2");
-        string ecran = Reponses(Partie.Joue(new[] { ModesLibres, "show" }, prefs))[1];
+        string ecran = Partie.Ecrans(Partie.Joue(new[] { ModesLibres, "show" }, prefs))[0];
         Assert.StartsWith("scene 1", ecran);
         Assert.Contains("titreDescription: Select a mode", ecran);
         Assert.Contains("(minimum 10 green cities)", ecran);
@@ -70,9 +63,9 @@ public class EcransTests
     [Fact]
     public void J4_LIntroMontreDixSlidesPuisRendLeMenu()
     {
-        string[] r = Reponses(Partie.Joue(new[] { "call WelcomeScreenScript.placetutoIci", "show" }
+        string[] r = Partie.Ecrans(Partie.Joue(new[] { "call WelcomeScreenScript.placetutoIci", "show" }
             .Concat(DixSlides()).Append("press boutonNextGameObj").ToArray(), Partie.Prefs("l=1")));
-        string[] slides = Enumerable.Range(0, 10).Select(i => r[1 + 3 * i]).ToArray();
+        string[] slides = r.Take(10).ToArray();
         Assert.All(slides, s => Assert.DoesNotContain("texteboutonPlay", s));
         string[] textes = slides.Select(s => Regex.Match(s, "^texteInfos: (.*)$", RegexOptions.Multiline).Groups[1].Value).ToArray();
         Assert.Equal("At the begining, we could see no lights.", textes[0]);
@@ -80,76 +73,79 @@ public class EcransTests
         Assert.StartsWith("The goal of this game is not to burn all fossile resources", textes[9]);
         Assert.Equal(10, textes.Distinct().Count(t => t.Length > 0));
 
-        string menu = r[31];
+        Assert.All(slides, s => Assert.Contains("texteboutonSuite: Next", s));
+        string menu = r[10];
         Assert.Contains("texteboutonPlay: Missions", menu);
         Assert.DoesNotContain("texteInfos", menu);
-        Assert.StartsWith("no button on screen: boutonNextGameObj", r[32]);
+        Assert.Contains("no button on screen: boutonNextGameObj", menu);
     }
 
     [Fact]
     public void J5_UneEtoileMontreSonObjectifEtSonRecordOuLeVerrou()
     {
-        string[] r = Reponses(Partie.Joue(new[] { Missions, "press WMG_Node_0", "show", "press WMG_Node_1", "show",
+        string[] r = Partie.Ecrans(Partie.Joue(new[] { Missions, "press WMG_Node_0", "show", "press WMG_Node_1", "show",
             "press WMG_Node_2", "show" }, Partie.Prefs("l=1", "l1=42")));
-        Assert.Contains("titreDescription: Mission 0", r[2]);
-        Assert.Contains("description: Finish with <color=#08FF00FF>25 green cities</color>", r[2]);
-        Assert.Contains("texteScoreSurCeLevel: Your best score: 0", r[2]);
-        Assert.Contains("texteBouton: GO !", r[2]);
+        Assert.Contains("titreDescription: Mission 0", r[0]);
+        Assert.Contains("description: Finish with <color=#08FF00FF>25 green cities</color>", r[0]);
+        Assert.Contains("texteScoreSurCeLevel: Your best score: 0", r[0]);
+        Assert.Contains("texteBouton: GO !", r[0]);
 
-        Assert.Contains("titreDescription: Mission 1", r[4]);
-        Assert.Contains("75 green cities", r[4]);
-        Assert.Contains("<color=#FFCE00FF>USA</color> richest country", r[4]);
-        Assert.Contains("texteScoreSurCeLevel: Your best score: 42", r[4]);
-        Assert.Contains("texteBouton: GO !", r[4]);
+        Assert.Contains("titreDescription: Mission 1", r[1]);
+        Assert.Contains("75 green cities", r[1]);
+        Assert.Contains("<color=#FFCE00FF>USA</color> richest country", r[1]);
+        Assert.Contains("texteScoreSurCeLevel: Your best score: 42", r[1]);
+        Assert.Contains("texteBouton: GO !", r[1]);
 
-        Assert.Contains("titreDescription: Mission 2", r[6]);
-        Assert.Contains("texteBouton: LOCKED", r[6]);
-        Assert.Contains("texteScoreSurCeLevel: -", r[6]);
+        Assert.Contains("titreDescription: Mission 2", r[2]);
+        Assert.Contains("texteBouton: LOCKED", r[2]);
+        Assert.Contains("texteScoreSurCeLevel: -", r[2]);
     }
 
     [Fact]
     public void J6_GoLanceUneMissionOuverteEtIgnoreUneMissionBloquee()
     {
         string ouverte = Partie.Prefs("l=2");
-        string[] r = Reponses(Partie.Joue(new[] { Missions, "press WMG_Node_1", Go, "show" }, ouverte));
-        Assert.StartsWith("scene 2", r[3]);
+        string[] r = Partie.Ecrans(Partie.Joue(new[] { Missions, "press WMG_Node_1", Go, "show" }, ouverte));
+        Assert.StartsWith("scene 2", r[0]);
         Assert.Equal("1", Partie.Lit(ouverte, "h"));
 
         string bloquee = Partie.Prefs("l=0");
-        r = Reponses(Partie.Joue(new[] { Missions, "press WMG_Node_1", Go, "show" }, bloquee));
-        Assert.StartsWith("scene 1", r[3]);
-        Assert.Contains("texteBouton: LOCKED", r[3]);
+        r = Partie.Ecrans(Partie.Joue(new[] { Missions, "press WMG_Node_1", Go, "show" }, bloquee));
+        Assert.StartsWith("scene 1", r[0]);
+        Assert.Contains("texteBouton: LOCKED", r[0]);
         Assert.Equal("0", Partie.Lit(bloquee, "h"));
 
-        r = Reponses(Partie.Joue(new[] { Missions, "press WMG_Node_0", Go, "show" }.Concat(DixSlides()).ToArray()));
-        Assert.StartsWith("scene 1", r[3]);
-        Assert.Contains("texteInfos: At the begining, we could see no lights.", r[3]);
-        Assert.StartsWith("scene 1", r[3 + 27]);
-        Assert.StartsWith("scene 2", r[3 + 30]);
+        r = Partie.Ecrans(Partie.Joue(new[] { Missions, "press WMG_Node_0", Go, "show" }.Concat(DixSlides()).ToArray()));
+        Assert.StartsWith("scene 1", r[0]);
+        Assert.Contains("texteInfos: At the begining, we could see no lights.", r[0]);
+        Assert.StartsWith("scene 1", r[9]);
+        Assert.StartsWith("scene 2", r[10]);
     }
 
     [Fact]
     public void J7_ModesNormalEtDefiDuJourAvecLeursRecords()
     {
         DateTime maintenant = DateTime.UtcNow;
-        GameObject cache = new GameObject("ecran");
-        cache.SetActive(false);
+        // The day's country: the days of the months up to this one, itself whole (February has 28),
+        // plus the day, brought back into the table's 1..69 by steps of 69.
+        int[] jours = { 31, 28, 31, 30, 31, 30, 31, 31, 30, 31, 30, 31 };
+        int rang = jours.Take(maintenant.Month).Sum() + maintenant.Day;
+        while (rang > 69) rang -= 69;
         difficultyScreenScript.setTableauCountries();
-        string pays = difficultyScreenScript.tableauNomsPays[
-            cache.AddComponent<difficultyScreenScript>().returndateMoinsCount(maintenant.Month, maintenant.Day)][0];
+        string pays = difficultyScreenScript.tableauNomsPays[rang][0];
         string[] commandes = { ModesLibres, "press WMG_Node_0", "show", "press WMG_Node_1", "show" };
 
-        string[] r = Reponses(Partie.Joue(commandes,
+        string[] r = Partie.Ecrans(Partie.Joue(commandes,
             Partie.Prefs("l=2", "h=99", "l999=37", "l1000=12", "JourAujourdhui=" + maintenant.DayOfYear)));
-        Assert.Contains("titreDescription: Normal mode", r[2]);
-        Assert.Contains("texteScoreSurCeLevel: Your best score: 37", r[2]);
-        Assert.Contains("titreDescription: Daily task", r[4]);
-        Assert.Contains("description: - Today, finish with " + pays + " 1st world power", r[4]);
-        Assert.Contains("texteScoreSurCeLevel: Your best score: 12", r[4]);
+        Assert.Contains("titreDescription: Normal mode", r[0]);
+        Assert.Contains("texteScoreSurCeLevel: Your best score: 37", r[0]);
+        Assert.Contains("titreDescription: Daily task", r[1]);
+        Assert.Contains("description: - Today, finish with " + pays + " 1st world power", r[1]);
+        Assert.Contains("texteScoreSurCeLevel: Your best score: 12", r[1]);
 
         string autreJour = Partie.Prefs("l=2", "h=99", "l1000=12", "JourAujourdhui=" + (maintenant.DayOfYear % 365 + 1));
-        r = Reponses(Partie.Joue(commandes, autreJour));
-        Assert.Contains("texteScoreSurCeLevel: Your best score: 0", r[4]);
+        r = Partie.Ecrans(Partie.Joue(commandes, autreJour));
+        Assert.Contains("texteScoreSurCeLevel: Your best score: 0", r[1]);
         Assert.Equal("0", Partie.Lit(autreJour, "l1000"));
         Assert.Equal(maintenant.DayOfYear.ToString(), Partie.Lit(autreJour, "JourAujourdhui"));
     }

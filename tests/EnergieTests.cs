@@ -77,7 +77,12 @@ public class EnergieTests : IDisposable
         reserve.initNouvelleReserve(a, "AcoalEnergy1", 1000, 0, TypeRessourceEnergetique.coalEnergy);
         reserve.exploiteNouvellesRessources();
         a.listeDeReservesDansCePays.Add(reserve);
+        var petrole = new ReserveClasse();                   // its oil counts for nothing: intensity 0
+        petrole.initNouvelleReserve(a, "AoilEnergy1", 1000, 0, TypeRessourceEnergetique.oilEnergy);
+        petrole.exploiteNouvellesRessources();
+        a.listeDeReservesDansCePays.Add(petrole);
         WorldClass.instance.intensiteEnergetiqueCoal = 12;
+        WorldClass.instance.intensiteEnergetiqueOil = 0;
         b.penaliteDeGuerreSurWealth = 8;
         GestionDesReservesScript gestion = UnityEngine.Object.FindObjectOfType<GestionDesReservesScript>();
 

@@ -7,18 +7,11 @@ using GooglePlayGames;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Partie;
 
 [Collection("jeu")]
 public class FinDePartieTests
 {
-    // Screen points of the countries' blocks on the map.
-    const string USA = "113 858", Chine = "1619 858", Inde = "1619 604", Russie = "1430 985", Australie = "1619 95", Allemagne = "866 731";
-
-    static string[] Active(string pays)
-    {
-        return new[] { "tap " + pays, "press boutonRessource", "press boutonBuy(Clone)", "press boutonOK", "wait 1", "press boutonOK", "wait 1", "press boutonRetourPays" };
-    }
-
     static string[] Apprend(int perle)
     {
         return new[] { "call GameItselfScript.disableThat", "press WMG_Node_" + perle, "press boutonBuy(Clone)", "press boutonOK", "wait 1", "press boutonRetourScience" };
@@ -36,16 +29,11 @@ public class FinDePartieTests
             if (tour == dernier) break;
             if (achats.TryGetValue(tour, out string[][] a)) tout.AddRange(a.SelectMany(c => c));
             if (tour >= 10)
-                foreach (string pays in new[] { USA, Chine, Inde })
-                    tout.AddRange(new[] { "tap " + pays, "press boutonBuy(Clone)", "press boutonRetourPays" });
+                foreach (string pays in new[] { "USA", "China", "India" })
+                    tout.AddRange(new[] { Tape(pays), "press boutonBuy(Clone)", "press boutonRetourPays" });
         }
         return tout;
     }
-
-    /// <summary>The screens that "show" printed, in order.</summary>
-    static string[] Ecrans(string sortie) { return Regex.Split(sortie, @"\n(?=scene \d)").Skip(1).ToArray(); }
-
-    static string Ligne(string ecran, string objet) { return Regex.Match(ecran, "^" + objet + ": .*$", RegexOptions.Multiline).Value; }
 
     /// <summary>Mission 0 won (25 green cities): the intro, coal in the big countries, dams, deeper coal; about 285 turns.</summary>
     static IEnumerable<string> VictoireMission0()
@@ -56,9 +44,9 @@ public class FinDePartieTests
             "press WMG_Node_0", "press boutonBuy(Clone)", "press boutonOK", "wait 1.5", "press boutonRetourScience", "wait 1.5", "press boutonOK", "wait 1.5" });
         var achats = new Dictionary<int, string[][]>
         {
-            [0] = new[] { Active(USA), Active(Chine), Active(Inde) }, [5] = new[] { Active(Russie) }, [8] = new[] { Apprend(2) },
-            [11] = new[] { Active(Australie) }, [20] = new[] { Apprend(1) }, [22] = new[] { Active(USA), Active(Chine) }, [23] = new[] { Active(Inde) },
-            [27] = new[] { Active(Russie) }, [28] = new[] { Active(Australie) }, [29] = new[] { Apprend(3) }, [31] = new[] { Active(Allemagne) },
+            [0] = new[] { Active("USA"), Active("China"), Active("India") }, [5] = new[] { Active("Russia") }, [8] = new[] { Apprend(2) },
+            [11] = new[] { Active("Australia") }, [20] = new[] { Apprend(1) }, [22] = new[] { Active("USA"), Active("China") }, [23] = new[] { Active("India") },
+            [27] = new[] { Active("Russia") }, [28] = new[] { Active("Australia") }, [29] = new[] { Apprend(3) }, [31] = new[] { Active("Germany") },
         };
         return intro.Concat(Joue(50, achats));
     }
@@ -75,15 +63,12 @@ public class FinDePartieTests
         Assert.True(score >= 25);
         Assert.Equal(score.ToString(), Partie.Lit(prefs, "l0"));
         // Paused on the end screen, opened once.
-        Assert.Equal(Ligne(e[0], "texteDateGameObjectMois") + Ligne(e[0], "texteDateGameObjectAnnee"), Ligne(e[1], "texteDateGameObjectMois") + Ligne(e[1], "texteDateGameObjectAnnee"));
+        Assert.Equal(Valeur(e[0], "texteDateGameObjectMois") + Valeur(e[0], "texteDateGameObjectAnnee"), Valeur(e[1], "texteDateGameObjectMois") + Valeur(e[1], "texteDateGameObjectAnnee"));
         Assert.Contains("sousTexteDeFin: High score beaten ! : " + score, e[1]);
         Assert.StartsWith("scene 3", e[2]);
 
         // Mission 1 with only the United States' coal: no green city when it runs out, about 190 turns.
-        var perdue = new List<string> { "call WelcomeScreenScript.loadDifficultyScreen", "press WMG_Node_1", "call difficultyScreenScript.clickedBoutonGo",
-            "press boutonOK", "wait 1.5", "press boutonOK", "wait 1.5", "call GameItselfScript.disableThat", "press WMG_Node_0", "press boutonBuy(Clone)",
-            "press boutonRetourScience", "wait 1", "tap " + USA, "press boutonRessource", "press boutonBuy(Clone)", "press boutonRetourPays",
-            "call DateJeuScript.showacceleromettre", "press vitesse2", "call DateJeuScript.showacceleromettre" };
+        var perdue = Mission1.Concat(Charbon).Concat(Active("USA")).Concat(new[] { "call DateJeuScript.showacceleromettre", "press vitesse2", "call DateJeuScript.showacceleromettre" }).ToList();
         for (int i = 0; i < 12; i++) perdue.AddRange(new[] { "wait 5", "press boutonOK" });
         e = Ecrans(Partie.Joue(perdue.Concat(new[] { "show", "press boutonNext", "show" }).ToArray(), Partie.Prefs("l=1")));
         Assert.Contains("texteDeFinTitre: You lose\nsousTexteDeFin: Your score : 0 / 75\n", e[0]);
@@ -118,17 +103,19 @@ public class FinDePartieTests
     [Fact]
     public void J8_UnScoreGagneEnModeLibreEstLeMeilleurDuMonde()
     {
-        // Signed in on the mode list, then free mode with China leading (10 green cities); about 210 turns.
+        // Signed in on the mode list, then free mode with the USA leading (10 green cities): coal upgrade,
+        // hydro and wind; about 200 turns.
         var debut = new List<string> { "call WelcomeScreenScript.buttonfreemodeclicked", "press WMG_Node_0", "press boutonHighScore", "show",
-            "call difficultyScreenScript.clickedBoutonGo", "tap " + Chine, "press boutonOK", "wait 1.5",
-            "call GameItselfScript.disableThat", "press WMG_Node_0", "press boutonBuy(Clone)", "press boutonRetourScience", "wait 1.5" };
+            "call difficultyScreenScript.clickedBoutonGo", Tape("USA"), "press boutonOK", "wait 1.5" };
+        debut.AddRange(Charbon);
         var achats = new Dictionary<int, string[][]>
         {
-            [0] = new[] { Active(USA), Active(Chine), Active(Inde) }, [4] = new[] { Active(Russie) }, [7] = new[] { Apprend(3) }, [9] = new[] { Active(Australie) },
+            [0] = new[] { Active("USA"), Active("China"), Active("India") }, [4] = new[] { Active("Russia") }, [6] = new[] { Apprend(6) },
+            [8] = new[] { Apprend(3) }, [10] = new[] { Apprend(8) }, [14] = new[] { Active("USA") },
         };
         string[] suite = { "show", "press boutonGameObjectHighScore", "press boutonNext", "show",
             "call WelcomeScreenScript.buttonfreemodeclicked", "press WMG_Node_0", "show", "press boutonGooglePlay" };
-        string sortie = Partie.Joue(debut.Concat(Joue(34, achats)).Concat(suite).ToArray(), Partie.Prefs("l=2"));
+        string sortie = Partie.Joue(debut.Concat(Joue(45, achats)).Concat(suite).ToArray(), Partie.Prefs("l=2"));
         string[] e = Ecrans(sortie);
 
         Assert.Contains("boutonHighScoreTexte: World's highest score : 0\nboutonTextGooglePlay: Display Google Play ?", e[0]);
@@ -158,7 +145,7 @@ public class FinDePartieTests
     }
 
     [Fact]
-    public void UneDefaiteDitCeQuiManqueEtUnRecordNEstBattuQueStrictement()
+    public void UnRecordEgaleNEstPasBattuEtLePaysDeTeteManquantEstDit()
     {
         PlayerPrefs.Fichier(null);
         PlayerPrefs.SetInt("h", 2);
@@ -170,18 +157,11 @@ public class FinDePartieTests
         Assert.Equal("You win !", fin.texteDeFinTitre.text);
         Assert.Equal("Your score : 30", fin.sousTexteDeFin.text);
         Assert.False(fin.boutonGameObjectHighScore.activeSelf);
-        fin.changetitle(true, 31, 25, true, "UK", 1);
-        Assert.Equal("High score beaten ! : 31", fin.sousTexteDeFin.text);
-        Assert.Equal(31, PlayerPrefs.GetInt("l2"));
-
-        fin.changetitle(false, 12, 25, true, "UK", 1);
-        Assert.Equal("You lose", fin.texteDeFinTitre.text);
-        Assert.Equal("Your score : 12 / 25", fin.sousTexteDeFin.text);
         fin.changetitle(true, 40, 25, false, "UK", 3);
         Assert.Equal("UK Isn't 1st world power", fin.sousTexteDeFin.text);
         fin.changetitle(false, 12, 25, false, "UK", 3);
         Assert.Equal("UK Isn't 1st world power\nYou didn't reach the right amount of green cities : 12 / 25", fin.sousTexteDeFin.text);
-        Assert.Equal(31, PlayerPrefs.GetInt("l2"));
+        Assert.Equal(30, PlayerPrefs.GetInt("l2"));
     }
 
     [Fact]

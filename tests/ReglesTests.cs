@@ -108,7 +108,7 @@ public class ReglesTests
     }
 
     [Fact]
-    public void UnJuinSurDeuxPaieQuandAucunPaysNEstSuivi()
+    public void UnJuinSurDeuxPaieSaufTantQueLePaysSuiviEstPremier()
     {
         PointsPlayerGestion points = new GameObject("points").AddComponent<PointsPlayerGestion>();
         AgenceNotationScript.paysATraquer = string.Empty;
@@ -123,5 +123,18 @@ public class ReglesTests
         Assert.Equal(8, points.pointsPlayer);          // second June does not
         points.updateCompteurTempsPourCalculPoints();
         Assert.Equal(16, points.pointsPlayer);         // third pays the kept peak 500: 8
+
+        countryClass suivi = Pays("Suivi", 2, 0);
+        AgenceNotationScript.forceChangePaysATraquer(suivi);
+        points.updateTotalGDPWorldAnneePourCalculPoints(500);
+        points.updateCompteurTempsPourCalculPoints();
+        Assert.Equal(16, points.pointsPlayer);         // fourth, the tracked country second: no
+        points.updateCompteurTempsPourCalculPoints();
+        Assert.Equal(24, points.pointsPlayer);         // fifth pays the kept peak
+        suivi.rank = 1;
+        points.updateTotalGDPWorldAnneePourCalculPoints(500);
+        points.updateCompteurTempsPourCalculPoints();
+        Assert.Equal(32, points.pointsPlayer);         // sixth, the tracked country first: paid too
+        AgenceNotationScript.paysATraquer = string.Empty;
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the Graph Maker asset (WMG_* chart components), not the renderer: a random graph of
 // numNodes nodes, built when the component wakes (so in a clone made by Instantiate). Each node is a
 // child object with an Image, a Button and a WMG_Node; each link a child object with an Image named
-// WMG_Link_<a>_<b> (a < b), kept in both nodes' links. Nodes are laid out but nothing is drawn.
+// WMG_Link_<a>_<b> (a < b), kept in both nodes' links. Nothing is laid out or drawn.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -37,10 +37,6 @@ public class WMG_Random_Graph : MonoBehaviour
             var room = new List<int>();
             for (int j = 0; j < i; j++) if (nodes[j].links.Count < max) room.Add(j);
             int parent = room.Count > 0 ? room[UnityEngine.Random.Range(0, room.Count)] : Fewest(nodes, i);
-            float angle = UnityEngine.Random.Range(-maxAngleRange / 2f, maxAngleRange / 2f) * Mathf.PI / 180f;
-            float length = UnityEngine.Random.Range(minRandomLinkLength, maxRandomLinkLength);
-            node.GetComponent<RectTransform>().anchoredPosition = nodes[parent].GetComponent<RectTransform>().anchoredPosition
-                + new Vector2(Mathf.Cos(angle), Mathf.Sin(angle)) * length;
             Link(nodes, parent, i);
         }
 
@@ -63,7 +59,6 @@ public class WMG_Random_Graph : MonoBehaviour
     {
         var go = new GameObject("WMG_Node_" + index);
         go.transform.SetParent(transform, false);
-        go.AddComponent<RectTransform>();
         go.AddComponent<Image>();
         go.AddComponent<Button>();
         NodesParent.Add(go);
@@ -89,12 +84,6 @@ public class WMG_Random_Graph : MonoBehaviour
         var go = new GameObject(LinkName(a, b));
         go.transform.SetParent(transform, false);
         go.AddComponent<Image>();
-        Vector2 from = nodes[a].GetComponent<RectTransform>().anchoredPosition;
-        Vector2 to = nodes[b].GetComponent<RectTransform>().anchoredPosition;
-        RectTransform rect = go.GetComponent<RectTransform>();
-        rect.anchoredPosition = (from + to) / 2f;
-        rect.sizeDelta = new Vector2(Vector2.Distance(from, to), 2f);
-        rect.localRotation = Quaternion.Euler(0f, 0f, (float)(Math.Atan2(to.y - from.y, to.x - from.x) * 180 / Math.PI));
         nodes[a].links.Add(go);
         nodes[b].links.Add(go);
     }

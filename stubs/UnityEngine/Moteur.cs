@@ -51,7 +51,13 @@ namespace UnityEngine
         }
     }
 
-    public enum SystemLanguage { English, French }
+    public enum SystemLanguage
+    {
+        Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian, Faroese,
+        Finnish, French, German, Hebrew, Hungarian, Icelandic, Indonesian, Italian, Japanese, Korean, Latvian, Lithuanian,
+        Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian, Slovak, Slovenian, Spanish, Swedish, Thai, Turkish,
+        Ukrainian, Vietnamese, ChineseSimplified, ChineseTraditional, Unknown
+    }
 
     public static class Application
     {
@@ -84,7 +90,6 @@ namespace UnityEngine
         static Touch[] touches = new Touch[0];
         static Vector2 deltaSouris;
         public static Vector3 mousePosition;
-        public static bool escape;
 
         /// <summary>Queues the touches of the coming frames, one array a frame (an empty array: no finger).</summary>
         public static void AjouteFrame(params Touch[] doigts) { aVenir.Enqueue(doigts); }
@@ -100,7 +105,7 @@ namespace UnityEngine
         public static int touchCount { get { return touches.Length; } }
         public static Touch GetTouch(int index) { return touches[index]; }
         public static bool GetMouseButton(int button) { return button == 0 && touches.Length > 0; }
-        public static bool GetKeyDown(KeyCode key) { bool e = key == KeyCode.Escape && escape; escape = false; return e; }
+        public static bool GetKeyDown(KeyCode key) { return false; }
         public static float GetAxis(string axisName)
         {
             if (axisName == "Mouse X") return deltaSouris.x * 0.1f;

@@ -1,7 +1,6 @@
 // Stand-in for Unity's social API (UnityEngine.Social and UnityEngine.SocialPlatforms), not a real
 // service: Social forwards sign-in, score reports and the leaderboard screen to the active platform
-// (the Google Play Games stand-in once PlayGamesPlatform.Activate() has run). Until then no service
-// is behind it: sign-in and score reports fail.
+// (the Google Play Games stand-in, set by PlayGamesPlatform.Activate()).
 using System;
 using UnityEngine.SocialPlatforms;
 
@@ -9,14 +8,8 @@ namespace UnityEngine
 {
     public static class Social
     {
-        static ISocialPlatform active;
-
-        /// <summary>The platform behind Social; a platform with no service until one is activated.</summary>
-        public static ISocialPlatform Active
-        {
-            get { return active ?? (active = new NoPlatform()); }
-            set { active = value; }
-        }
+        /// <summary>The platform behind Social, once one is activated.</summary>
+        public static ISocialPlatform Active { get; set; }
 
         public static ILocalUser localUser { get { return Active.localUser; } }
 
@@ -26,18 +19,6 @@ namespace UnityEngine
         }
 
         public static void ShowLeaderboardUI() { Active.ShowLeaderboardUI(); }
-
-        /// <summary>No service: nobody signs in, no score is kept.</summary>
-        class NoPlatform : ISocialPlatform, ILocalUser
-        {
-            public ILocalUser localUser { get { return this; } }
-            public bool authenticated { get { return false; } }
-            public string id { get { return ""; } }
-            public string userName { get { return ""; } }
-            public void Authenticate(Action<bool> callback) { callback?.Invoke(false); }
-            public void ReportScore(long score, string board, Action<bool> callback) { callback?.Invoke(false); }
-            public void ShowLeaderboardUI() { Console.WriteLine("Leaderboards: no social platform is active."); }
-        }
     }
 }
 

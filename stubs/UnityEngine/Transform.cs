@@ -14,8 +14,6 @@ namespace UnityEngine
         public Quaternion localRotation = Quaternion.identity;
 
         public Transform parent { get { return parentInterne; } set { SetParent(value, true); } }
-        public int childCount { get { return enfants.Count; } }
-        public Transform GetChild(int index) { return enfants[index]; }
 
         public Vector3 lossyScale
         {

@@ -23,13 +23,13 @@ namespace UnityEngine.Events
         internal readonly List<(Object cible, string methode, object argument)> persistants = new List<(Object, string, object)>();
         public void AddListener(UnityAction call) { ecouteurs.Add(call); }
 
-        /// <summary>A listener kept in the scene or prefab (cloned with it), as set in Unity's inspector.</summary>
+        /// <summary>A listener kept in the scene or prefab (cloned with it), as set in Unity's inspector; private methods too.</summary>
         public void AddPersistentListener(Object target, string method, object argument = null) { persistants.Add((target, method, argument)); }
 
         public void Invoke()
         {
             foreach (var p in persistants.ToArray())
-                if (p.cible) p.cible.GetType().GetMethod(p.methode).Invoke(p.cible, p.argument == null ? null : new[] { p.argument });
+                if (p.cible) p.cible.GetType().GetMethod(p.methode, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).Invoke(p.cible, p.argument == null ? null : new[] { p.argument });
             foreach (UnityAction a in ecouteurs.ToArray()) a();
         }
     }
