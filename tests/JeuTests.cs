@@ -29,7 +29,7 @@ public class JeuTests
         string[] r = Joue(Mission1, Charbon, Active("USA"), new[] { "show", "wait 24.5", "show" });
         string avant = r[0], apres = r[1];
         Assert.Equal("8", Valeur(avant, "pointsPlayerGameobj"));
-        Assert.DoesNotContain("CLICK ON SCIENCE", avant);          // taken away once coal is learnt
+        Assert.DoesNotContain("CLICK ON SCIENCE", avant);          // gone once the science tree has been used
         Assert.True(int.Parse(Valeur(apres, "texteDateGameObjectAnnee")) > int.Parse(Valeur(avant, "texteDateGameObjectAnnee")) + 1);
         Assert.True(int.Parse(Valeur(apres, "nbVillesLitBlanc").TrimStart('•')) > 0);
         Assert.True(int.Parse(Valeur(apres, "pointsPlayerGameobj")) > 8);
