@@ -147,8 +147,7 @@ public static partial class Scenes
         ecranPays.panelDevices = Objet("panelDevices", pagePays.transform, false);
         ecranPays.panelResources = Objet("panelResources", pagePays.transform);
         ecranPays.panelResourcesAvecResources = Objet("panelResourcesAvecResources", ecranPays.panelResources.transform);
-        ecranPays.texteAucuneRessource = Objet("texteAucuneRessource", pagePays.transform, false);
-        ecranPays.texteAucuneRessourceTexte = Ajoute<Text>("texteAucuneRessourceTexte", ecranPays.texteAucuneRessource.transform);
+        ecranPays.texteAucuneRessource = Texte(Objet("texteAucuneRessource", pagePays.transform, false), out ecranPays.texteAucuneRessourceTexte);
         ecranPays.panelWar = Objet("panelWar", pagePays.transform, false);
         ecranPays.BoutonPourAllerAuxDevicesOuAuxRessources = Texte(Bouton("boutonDevicesOuRessources", pagePays.transform, ecranPays, "showPanelDevices"), out ecranPays.texteDuBoutonPourAllerxDevicesOuAuxRessources);
         Texte(Bouton("boutonRetourPays", pagePays.transform, gestionPays, "boutonGetBackToMapClicked"), out langue.texteBoutonRetourArrierePagePays);
@@ -212,7 +211,7 @@ public static partial class Scenes
         world.panelEndGameScript.boutonGameObjectHighScore = Texte(Bouton("boutonGameObjectHighScore", fin.transform, world.panelEndGameScript, "showLeaderboard", null, false), out world.panelEndGameScript.boutonHighScoreText);
     }
 
-    /// <summary>The label of a button.</summary>
+    /// <summary>The label of a button, or the text of a panel: a child named after it.</summary>
     static GameObject Texte(GameObject bouton, out Text texte)
     {
         texte = Ajoute<Text>(bouton.name + "Texte", bouton.transform);
@@ -237,8 +236,7 @@ public static partial class Scenes
         script.boutonOKTexte = Ajoute<Text>("boutonOKTexte", script.boutonGameObj.transform);
         script.boutonRetry = Bouton("boutonRetry", panneau.transform, script, "boutonRetryClicked", null, false);
         script.boutonRetryTexte = Ajoute<Text>("boutonRetryTexte", script.boutonRetry.transform);
-        script.boutonSHowHighScore = Objet("boutonSHowHighScore", panneau.transform, false);
-        script.boutonSHowHighScoreTexte = Ajoute<Text>("boutonSHowHighScoreTexte", script.boutonSHowHighScore.transform);
+        script.boutonSHowHighScore = Texte(Objet("boutonSHowHighScore", panneau.transform, false), out script.boutonSHowHighScoreTexte);
         script.imagecourbeGameobject = Objet("imagecourbeGameobject", panneau.transform);
         script.imagecourbe = Ajoute<Image>("imagecourbe", script.imagecourbeGameobject.transform);
         return panneau;
