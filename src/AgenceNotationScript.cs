@@ -162,7 +162,7 @@ public class AgenceNotationScript : MonoBehaviour {
                                 }
                                 // Compared against the difference left by the hurricane or
                                 // bigger-country checks, since the war check leaves it unchanged.
-                                if (difference < paysATested.gestionEclairageVillesDuPays.listeDesTroisTypesDeVillesDeCouleur[1].nbDeVillesAlimenteesEnCeMoment - paysATesteddessous.gestionEclairageVillesDuPays.listeDesTroisTypesDeVillesDeCouleur[1].nbDeVillesAlimenteesEnCeMoment) {
+                                if (difference < paysATesteddessous.gestionEclairageVillesDuPays.listeDesTroisTypesDeVillesDeCouleur[1].nbDeVillesAlimenteesEnCeMoment - paysATested.gestionEclairageVillesDuPays.listeDesTroisTypesDeVillesDeCouleur[1].nbDeVillesAlimenteesEnCeMoment) {
                                     if (langageGestionScript.langage == "French") {
                                         achoisirsurcarte = ("▲\nPlus écolo que prédecesseur");
                                     } else {

@@ -423,8 +423,7 @@ public class countryClass {
 
     /// <summary>
     /// The ideal temperature is 5; each degree above costs heatdamage and each degree below costs
-    /// colddamage. Example: 8 gives 3 * heatdamage. At exactly 5 the previous penalty is left
-    /// unchanged.
+    /// colddamage. Example: 8 gives 3 * heatdamage. At exactly 5 there is no penalty.
     /// </summary>
     public void recalculPenaliteTemperature()
     {
@@ -437,6 +436,9 @@ public class countryClass {
         } else if ( différenceTempAvecIdeale < 0)
         {
             penaliteTemperature = -différenceTempAvecIdeale * WorldClass.instance.colddamage;
+        } else
+        {
+            penaliteTemperature = 0;
         }
     }
 

@@ -71,12 +71,12 @@ public class EnergyWarsGooglePlayGamesStaticScript : MonoBehaviour
 		{
 			if (data.Valid)
 			{
-				WorldRangDuJoueurOfTheDay = data.PlayerScore.rank.ToString();
+				WorldRangDuJoueur = data.PlayerScore.rank.ToString();
 				meilleurScoreJoueur = int.Parse(data.PlayerScore.formattedValue);
 			}
 			else
 			{
-				WorldRangDuJoueurOfTheDay = "-";
+				WorldRangDuJoueur = "-";
 				meilleurScoreJoueur = 0;
 			}
 		});

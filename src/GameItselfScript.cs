@@ -363,7 +363,7 @@ public class GameItselfScript : MonoBehaviour
 
     public bool isthereStillPlaceForPaysEnguerre()
     {
-        if(listePaysEnGuerre.Count <= 11)
+        if(listePaysEnGuerre.Count < 10)
         {
             return true;
         }
@@ -427,8 +427,8 @@ public class GameItselfScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Ranks above 2 all take "th" or "eme"; for example, rank 5 gives "5th\n" followed by the
-    /// name.
+    /// Ranks above 2 take "eme" in French and their English ordinal; for example, rank 5 gives
+    /// "5th\n" followed by the name, and rank 23 "23rd\n".
     /// </summary>
     public void changetexterankinfo(string texteApresNumero)
     {
@@ -463,7 +463,7 @@ public class GameItselfScript : MonoBehaviour
             }
             else
             {
-                texteAInsererEnTextMeshProUGUI = countryQUiDoitGagner.rank + "th" + texteApresNumero;
+                texteAInsererEnTextMeshProUGUI = countryQUiDoitGagner.rank + (countryQUiDoitGagner.rank % 100 / 10 == 1 ? "th" : countryQUiDoitGagner.rank % 10 == 1 ? "st" : countryQUiDoitGagner.rank % 10 == 2 ? "nd" : countryQUiDoitGagner.rank % 10 == 3 ? "rd" : "th") + texteApresNumero;
             }
         }
 

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Page for the reserve line chart. Start builds the chart once, then hides both the page and the
-/// chart.
+/// chart; run early by appaearpageCourbe, it does not run again.
 /// </summary>
 public class PageGraphResourcesScript : MonoBehaviour
 {
@@ -21,6 +21,10 @@ public class PageGraphResourcesScript : MonoBehaviour
     // Use this for initialization
     void Start()
     {
+        if (started)
+        {
+            return;
+        }
         GameItselfScriptable = (GameItselfScript)Game_itself.GetComponent(typeof(GameItselfScript));
         wmg_X_curb.displayCurb();
 
@@ -54,6 +58,7 @@ public class PageGraphResourcesScript : MonoBehaviour
         {
             Start();
             started = true;
+            gameObject.SetActive(true);
         }
 
         PauseGameGestion.instance.forcedPause();

@@ -87,12 +87,13 @@ public class PauseGameGestion : MonoBehaviour {
 	public void replayBecauseNoZoomOrPanning()
 	{
 		// Resumes only a pause that came from zooming, and only when no menu pause is still
-		// counted.
+		// counted; the turn loop stopped by the pause starts again.
 		if (pausebecausezoom && pauseGameInception == 0) 
 		{
 			pauseGame = false;
 			pausebecausezoom = false;
 			replayAtTheRightPace();
+			GameItselfScript.instance.reprise ();
 		} 
 	}
 

@@ -144,7 +144,7 @@ public class PeindreSurMAP_Script : MonoBehaviour {
 
 
 
-						int randomVector=Random.Range(1,paysparsed.gestionEclairageVillesDuPays.listeDesTroisTypesDeVillesDeCouleur[_indexCurrenttableau].listeDesPoints.Count);
+						int randomVector=Random.Range(1,paysparsed.gestionEclairageVillesDuPays.listeDesTroisTypesDeVillesDeCouleur[_indexCurrenttableau].listeDesPoints.Count+1);
 
 						randomVector-=1;
 						Vector2 positionVille=paysparsed.gestionEclairageVillesDuPays.listeDesTroisTypesDeVillesDeCouleur[_indexCurrenttableau].listeDesPoints[randomVector];
@@ -288,15 +288,16 @@ public class PeindreSurMAP_Script : MonoBehaviour {
 				newVector3=Random.insideUnitCircle * deviationNumber;
 			}
 			
-			pixelUV.x=(int)(pixelUV.x+newVector3.x*Random.Range(0.1f,1f));
-			pixelUV.y=(int)(pixelUV.y+newVector3.y*Random.Range(0.1f,1f));
+			// Kept on the map, where GetPixel reads it: an offset can take a city near an edge past it.
+			pixelUV.x=Mathf.Clamp((int)(pixelUV.x+newVector3.x*Random.Range(0.1f,1f)),0,laTextureSurLaquellePeindreLesPointsDeVilles.width-1);
+			pixelUV.y=Mathf.Clamp((int)(pixelUV.y+newVector3.y*Random.Range(0.1f,1f)),0,laTextureSurLaquellePeindreLesPointsDeVilles.height-1);
 			
 			
 			
 			Color32 couleurSurCarteAPixelUVAPeindre=(TextureDesPaysEnCouleurs.GetPixel((int)pixelUV.x,(int)pixelUV.y));
 			
 			Color32 couleurDuPays=paysparsed.CouleurDuPays;
-			Color32 couleurDeLaTextureDesVillesAPixelUVAPeindre=(laTextureSurLaquellePeindreLesPointsDeVilles.GetPixel((int)pixelUV.x,(int)pixelUV.y));
+			Color32 couleurDeLaTextureDesVillesAPixelUVAPeindre=DestPixels[(int)pixelUV.x+(int)pixelUV.y*laTextureSurLaquellePeindreLesPointsDeVilles.width];
 			
 			
 			// Colors are compared in bands of 50 for red and green and 40 for blue. For example,
@@ -356,7 +357,7 @@ public class PeindreSurMAP_Script : MonoBehaviour {
 		List<int> arrayresultat=new List<int>();
 		
 		for(int _nbVillesADisparaitre=0;_nbVillesADisparaitre<nbDeVilleADisparaitreIci;_nbVillesADisparaitre++){
-			int randomvectorDansListeDeVector=Random.Range(1,listeDeVectorSurCetteCouleur.Count);
+			int randomvectorDansListeDeVector=Random.Range(1,listeDeVectorSurCetteCouleur.Count+1);
 			randomvectorDansListeDeVector-=1;
 			if(nbDeVilleADisparaitreIci>0){
 				
@@ -437,9 +438,9 @@ public class PeindreSurMAP_Script : MonoBehaviour {
 			
 			Color32 newCol2=(Color32)DestPixel;
 			
-			// After blending, the stored alpha is replaced by a random 0 to 254, so lit dots vary
-			// in brightness.
-			byte randomtransparence=(byte)Random.Range(0,255);
+			// After blending, the stored alpha is replaced by a random 1 to 254, so lit dots vary
+			// in brightness; 0 would mean no city.
+			byte randomtransparence=(byte)Random.Range(1,255);
 			
 			Pixels[X+Y*Width]=new Color32(newCol2.r,newCol2.g,newCol2.b,randomtransparence);//nouvelle couleur avec une transparence aleatoire
 		}

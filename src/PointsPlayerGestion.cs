@@ -110,15 +110,15 @@ public class PointsPlayerGestion : MonoBehaviour {
 			}
 			else if(accumulateurGDPAnneePassee<=6400)
 			{
-				nbPointsWorld = 21 + 21*(int)((accumulateurGDPAnneePassee-3200)/3200);
+				nbPointsWorld = 34 + 21*(int)((accumulateurGDPAnneePassee-3200)/3200);
 			}
 			else if(accumulateurGDPAnneePassee<=12800)
 			{
-				nbPointsWorld = 21 + 21*(int)((accumulateurGDPAnneePassee-3200)/3200);
+				nbPointsWorld = 55 + 34*(int)((accumulateurGDPAnneePassee-6400)/6400);
 			}
 			else
 			{
-				nbPointsWorld = 30;
+				nbPointsWorld = 89;
 			}
 			// Truncates, so 5 points at half bonus gives 2.
 			int calculDesPoints = (int)(nbPointsWorld*bonusVarDevelopment);

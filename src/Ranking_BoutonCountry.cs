@@ -19,8 +19,8 @@ public class Ranking_BoutonCountry : MonoBehaviour{
 		nomCOuntry.text=untexte;
 		wealthCountry.text=richesse+"B$";
 		whitecities.text=nbVillesBlances;
-		greencities.text=nbVillesViolettes;
-		violetcities.text=nbVillesVertes;
+		greencities.text=nbVillesVertes;
+		violetcities.text=nbVillesViolettes;
 		greycities.text=nbVillesGrises;
 
 	}

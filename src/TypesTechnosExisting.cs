@@ -25,12 +25,13 @@ public class TypesTechnosExisting : MonoBehaviour
 
 
     /// <summary>
-    /// The first instance builds both registries. Any later duplicate, for example from a scene
-    /// reload, destroys itself, so the static dictionaries are not rebuilt.
+    /// The first instance builds both registries, even when the instance property already found
+    /// it. Any later duplicate, for example from a scene reload, destroys itself, so the static
+    /// dictionaries are not rebuilt.
     /// </summary>
     void Awake()
     {
-        if ( _instance == null )
+        if ( _instance == null || _instance == this )
         {
             _instance = this;
 

@@ -208,7 +208,7 @@ public class WMG_CourbeResources : MonoBehaviour
      {
           for(int j = 0;j<listeDesSeries[i].listvaleurs.Count;j++)
              {
-                 if(higherINXAXIS>=maxcreneauEnX)
+                 if(listeDesSeries[i].listvaleurs.Count>=maxcreneauEnX)
                  {
                  listeDesSeries[i].listvaleurs[j] = new Vector2(listeDesSeries[i].listvaleurs[j].x-1 , listeDesSeries[i].listvaleurs[j].y);
                  }
@@ -216,7 +216,7 @@ public class WMG_CourbeResources : MonoBehaviour
 
                    listeDesSeries[i].listvaleurs.Add(new Vector2(higherINXAXIS-1 , uneValeur));
 
-                    if(higherINXAXIS>=maxcreneauEnX)
+                    if(listeDesSeries[i].listvaleurs.Count>maxcreneauEnX)
                      {
                      listeDesSeries[i].listvaleurs.RemoveAt(0);
                      }

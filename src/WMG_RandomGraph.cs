@@ -120,10 +120,10 @@ public class WMG_RandomGraph : MonoBehaviour
                              else
                              {
                              tampon3 +=kek[k];
-                             // Parsed on each character after the second separator, so a neighbour
-                             // can be added more than once.
+                             // Parsed on each character after the second separator; the
+                             // neighbour is added on the first one only.
                              tampon1 = int.Parse(tampon2);
-                                          if(tampon1 !=  indexduboutonmisajour)
+                                          if(tampon1 !=  indexduboutonmisajour && tampon3.Length == 1)
                                           {
                                                     listeintneigh.Add(tampon1);
 

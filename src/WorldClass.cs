@@ -173,10 +173,10 @@ public class WorldClass : MonoBehaviour {
 		int gestionDesDecimales = (int)(temperatureFloat * 100);
 		float roundingToChangeToRightDigits = gestionDesDecimales;
 		float tempTosend = roundingToChangeToRightDigits/100;
-		string temperatureString = tempTosend.ToString();
-        // The first character is shown as the whole part. "1.23" shows +1.23, "1.2" pads to +1.20,
-        // and "1" shows +1.00.
-        string temperatureStringPlus = "+"+temperatureString[0];
+		string temperatureString = ((gestionDesDecimales % 100) / 100f).ToString();
+        // The whole part is shown first, then the decimals of "0.23": 1.23 shows +1.23, 12.2 pads
+        // to +12.20, and 1 shows +1.00.
+        string temperatureStringPlus = "+"+(gestionDesDecimales / 100);
 
 		if(temperatureString.Length < 2)
 		{

@@ -406,6 +406,12 @@ public class canvasCountryScreenScript : MonoBehaviour
         descriptionResource.text = string.Empty;
         if (!panelDevices.activeSelf)
         {
+            // The resource blocks are destroyed, so a resource's buy button goes with them; the
+            // end-war button stays.
+            if (!pays.EnGuerre)
+            {
+                getRideOfButtonBuy();
+            }
             panelResources.SetActive(false);
             placeDevices();
             panelDevices.SetActive(true);

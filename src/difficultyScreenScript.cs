@@ -820,6 +820,7 @@ public class difficultyScreenScript : MonoBehaviour
         	
 		dateCount = returndateMoinsCount(mois, jour);
 		
+		nomdupayschoisi = tableauNomsPays[dateCount]["French" == difficultyScreenScript.langage ? 1 : 0] ;
 		uneDifficulteClasseScript.payschoisi = nomdupayschoisi ;
 		
 		if ("French" == difficultyScreenScript.langage)

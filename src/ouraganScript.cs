@@ -63,7 +63,7 @@ public class ouraganScript : MonoBehaviour {
 
 			// The countdown and the map hits only begin once the fade-in has reached full alpha.
 			if (startcountdown) {
-				dureeEffecticeOuragan += (Time.time - debutPresenceOuragan);
+				dureeEffecticeOuragan += Time.deltaTime;
 
 				float placeXAEvalue = thisTransform.position.x;
 				if (placeXAEvalue < 0) {

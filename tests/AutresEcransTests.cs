@@ -16,8 +16,9 @@ using static Partie;
 public class AutresEcransTests
 {
     static readonly string[] Mission3 = { "call WelcomeScreenScript.loadDifficultyScreen", "press WMG_Node_3", "call difficultyScreenScript.clickedBoutonGo", "press boutonOK", "wait 1.5" };
-    // The first coal mines of the USA, China and India.
+    // The first coal mines of the USA, China and India, then of Russia, Germany and Australia.
     static readonly string[] TroisMines = new[] { "USA", "China", "India" }.SelectMany(Active).ToArray();
+    static readonly string[] SixMines = TroisMines.Concat(new[] { "Russia", "Germany", "Australia" }.SelectMany(Active)).ToArray();
     // On mission 3 (seed 1) the solidarity plan is pearl 6, reached through hydro (pearl 3); both cost
     // 10, which the player has after 75 s.
     static readonly string[] Solidarite = Tours(15).Concat(new[] { "call GameItselfScript.disableThat", "press WMG_Node_3", "press boutonBuy(Clone)", "press boutonOK",
@@ -38,8 +39,8 @@ public class AutresEcransTests
     [Fact]
     public void J14_UnPaysEnCriseEntreEnGuerrePuisEnSortEnPayantOuSeul()
     {
-        // The three mines peak, then their decline puts countries in crisis; the USA goes to war.
-        string[] guerre = Mission1.Concat(Charbon).Append("wait 1").Concat(TroisMines).Concat(Tours(22)).ToArray();
+        // The six mines peak, then their decline puts countries in crisis; the USA goes to war.
+        string[] guerre = Mission1.Concat(Charbon).Append("wait 1").Concat(SixMines).Concat(Tours(18)).ToArray();
         string[] e = Ecrans("l=1", "English", guerre, new[] { "show", Classement, "show", "press boutonRetourRanking", Tape("USA"), "show", "press boutonBuy(Clone)", "show", "press boutonRetourPays", "show" });
         Assert.Equal("<color=#FF0000FF>USA</color>", Colonne(e[1], "colonneDesNomsDePays")[0]);
         Assert.Equal("●<color=#FF0000FF>1</color>", Colonne(e[1], "colonneDesRanks")[0]);
@@ -65,7 +66,7 @@ public class AutresEcransTests
         Assert.DoesNotContain("#FF0000", e[1]);
 
         // Spent at once on no war, it has not charged again when that war comes: nothing happens.
-        string vide = Ecrans("l=3", "English", Mission3, Charbon, TroisMines, Solidarite, new[] { "press mouette" }, Tours(8), new[] { "press mouette", Classement, "show" })[0];
+        string vide = Ecrans("l=3", "English", Mission3, Charbon, TroisMines, Solidarite, new[] { "press mouette" }, Tours(10), new[] { "press mouette", Classement, "show" })[0];
         Assert.Equal("<color=#FF0000FF>USA</color>", Colonne(vide, "colonneDesNomsDePays")[0]);
     }
 
@@ -73,8 +74,7 @@ public class AutresEcransTests
     public void J16_UnOuraganEteintUneAUneLesVillesQuIlTraverse()
     {
         // Brazil's cities hold steady around 55 s, but it loses one to the hurricane passing over it.
-        string[] sixMines = new[] { "USA", "China", "India", "Russia", "Germany", "Australia" }.SelectMany(Active).ToArray();
-        string[] e = Ecrans("l=1", "English", Mission1, Charbon, sixMines, Tours(10), new[] { "wait 0.75", Tape("Brasil"), "show", "press boutonRetourPays", "wait 3", Tape("Brasil"), "show" });
+        string[] e = Ecrans("l=1", "English", Mission1, Charbon, SixMines, Tours(10), new[] { "wait 0.75", Tape("Brasil"), "show", "press boutonRetourPays", "wait 3", Tape("Brasil"), "show" });
         Assert.Equal("•4", Valeur(e[0], "infosVillesTexte"));      // white cities of Brazil
         Assert.Equal("•3", Valeur(e[1], "infosVillesTexte"));
     }
@@ -295,6 +295,16 @@ public class AutresReglesTests : IDisposable
         // A penalty marker in the green cities' colour.
         prefabPenaliteScript marque = Assert.Single(partie.panel_Above_World.GetComponentsInChildren<prefabPenaliteScript>());
         Assert.Equal((Color)new Color32(0, 150, 0, 255), marque.GetComponent<Image>().color);
+
+        // A storm lasts its 3000 s of game time: a minute on, it is still there.
+        if (Object.FindObjectOfType<WorldClass>() == null) new GameObject("mondeOuragan").AddComponent<WorldClass>();
+        GameObject ouragan = new GameObject("ouraganRegles");
+        ouragan.AddComponent<SpriteRenderer>();
+        ouragan.AddComponent<ouraganScript>().setupOuragan();
+        PrefabPanelSolidarite.paixEnclenched = true;                 // it strikes no country meanwhile
+        Time.timeScale = 1;
+        for (int i = 0; i < 60 * 30; i++) Player.Frame();
+        Assert.True(ouragan != null);
     }
 
     [Fact]

@@ -75,17 +75,19 @@ public class JeuTests
     public void J13_PageDuPaysEtActivationDuneRessource()
     {
         string[] r = Joue(Mission1, new[] { Tape("USA"), "show", "press boutonRetourPays" }, Charbon, new[] { Tape("USA"), "press boutonRessource", "show",
+            "press boutonDevicesOuRessources", "show", "press boutonDevicesOuRessources", "press boutonRessource",
             "press boutonBuy(Clone)", "show", "press boutonRetourPays", "wait 15", Tape("USA"), "show", "press boutonRessource", "show", "press boutonDevicesOuRessources", "show" });
         Assert.Contains("infosNomPaysTexte: USA <size=15>(max ● : 204)</size>", r[0]);
         Assert.Contains("infosAtouts1: Rivers : ☻☻☻☻", r[0]);
         Assert.DoesNotContain("New source", r[0]);
         Assert.Equal("Coal mine, not working", Valeur(r[1], "titreResource"));
         Assert.Equal("Activate", Valeur(r[1], "nomBouton"));
-        Assert.Equal("Coal mine, working", Valeur(r[2], "titreResource"));
-        Assert.Matches(@"^•[1-9]\d*$", Valeur(r[3], "infosVillesTexte"));
-        Assert.Equal("Coal mine, working", Valeur(r[4], "titreResource"));
-        Assert.Equal("Fossile Resources", Valeur(r[5], "boutonDevicesOuRessourcesTexte"));
-        Assert.Equal("No renewable technology yet found", Valeur(r[5], "texteAucuneRessourceTexte"));
+        Assert.Null(Valeur(r[2], "nomBouton"));                  // the resource's buy button goes with its block
+        Assert.Equal("Coal mine, working", Valeur(r[3], "titreResource"));
+        Assert.Matches(@"^•[1-9]\d*$", Valeur(r[4], "infosVillesTexte"));
+        Assert.Equal("Coal mine, working", Valeur(r[5], "titreResource"));
+        Assert.Equal("Fossile Resources", Valeur(r[6], "boutonDevicesOuRessourcesTexte"));
+        Assert.Equal("No renewable technology yet found", Valeur(r[6], "texteAucuneRessourceTexte"));
     }
 
     [Fact]

@@ -63,6 +63,9 @@ public class ReglesTests
         pays.temperature = 1;                        // 4 degrees too cold: 0.2
         pays.recalculPenaliteTemperature();
         Assert.Equal(39f, pays.returnWealthCountry()); // 48 - floor(9.6)
+        pays.temperature = 5;                        // back to the ideal: no penalty
+        pays.recalculPenaliteTemperature();
+        Assert.Equal(48f, pays.returnWealthCountry());
     }
 
     [Fact]
@@ -105,6 +108,12 @@ public class ReglesTests
         points.updateTotalGDPWorldAnneePourCalculPoints(250);
         points.updateCompteurTempsPourCalculPoints();
         Assert.Equal(13, points.pointsPlayer);         // 250 fell below 420: half of 5, truncated
+        points.updateTotalGDPWorldAnneePourCalculPoints(3300);
+        points.updateCompteurTempsPourCalculPoints();
+        Assert.Equal(47, points.pointsPlayer);         // just above 3200: 34, where 3200 itself gives 21 + 13
+        points.updateTotalGDPWorldAnneePourCalculPoints(13000);
+        points.updateCompteurTempsPourCalculPoints();
+        Assert.Equal(136, points.pointsPlayer);        // above 12800: 89, more than any band below
     }
 
     [Fact]
