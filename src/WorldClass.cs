@@ -176,7 +176,7 @@ public class WorldClass : MonoBehaviour {
 		string temperatureString = ((gestionDesDecimales % 100) / 100f).ToString();
         // The whole part is shown first, then the decimals of "0.23": 1.23 shows +1.23, 12.2 pads
         // to +12.20, and 1 shows +1.00.
-        string temperatureStringPlus = "+"+(gestionDesDecimales / 100);
+        string temperatureStringPlus = "+"+(int)tempTosend;
 
 		if(temperatureString.Length < 2)
 		{
