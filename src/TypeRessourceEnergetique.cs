@@ -60,12 +60,8 @@ public class TypeRessourceEnergetique
         uneCouleur = returnCouleurSelonType ( unevaleur );
     }
 
-    static Dictionary<string, int> gh;
-
     public static string betterHeater = "betterheater";
     public static string solidarite = "solidarite";
-    static Dictionary<string, int> gi;
-    static Dictionary<string, int> gj;
 
     /// <summary>
     /// Writes into the static bich field as a side effect before returning the colour.
@@ -714,10 +710,10 @@ public class TypeRessourceEnergetique
 
     /// <summary>
     /// Price of a level. The base is 10, tripled to 30 for an upgrade, then multiplied by
-    /// (levelDuTruc + 1). For example, oil level 2 costs 10 + 10*2 = 30, and as an upgrade 30 +
+    /// (levelDeLaCompetence + 1). For example, oil level 2 costs 10 + 10*2 = 30, and as an upgrade 30 +
     /// 30*2 = 90.
     /// </summary>
-    public static int returnCoutSelonType ( string unevaleur, int levelDuTruc, bool upgrade )
+    public static int returnCoutSelonType ( string unevaleur, int levelDeLaCompetence, bool upgrade )
     {
         int returnvalue = 10;
 
@@ -731,21 +727,21 @@ public class TypeRessourceEnergetique
             // level, which is 0 or less.
             case "coalEnergy":
                 {
-                    if ( levelDuTruc <= 0 )
+                    if ( levelDeLaCompetence <= 0 )
                     {
                         returnvalue = 1;
                     }
 
-                    returnvalue += ( returnvalue * levelDuTruc );
+                    returnvalue += ( returnvalue * levelDeLaCompetence );
                     return returnvalue;
                 }
             default:
                 {
                     // A negative level on a non-coal key skips the scaling and returns the base of
                     // 10 or 30.
-                    if ( levelDuTruc >= 0 )
+                    if ( levelDeLaCompetence >= 0 )
                     {
-                        returnvalue += ( returnvalue * levelDuTruc );
+                        returnvalue += ( returnvalue * levelDeLaCompetence );
                     }
                     return returnvalue;
                 }
