@@ -69,9 +69,8 @@ public class InGameMenuScript : MonoBehaviour {
     /// </summary>
     public void StartInit() {
         listDesCompetencesScientifiques = new List<CompetenceScienceScript>();
-        int num = difficultyScreenScript.levelChoisi;
 
-        switch (num) {
+        switch (difficultyScreenScript.levelChoisi) {
             case 0:
                 launchLevel1();
                 break;
@@ -109,7 +108,7 @@ public class InGameMenuScript : MonoBehaviour {
         // The first setupliste argument grows by 3 per level: 4, 7, 10, 13, 16, 19, then 26 for
         // the default tree.
         wmg_random_script.setupliste(4, 4, 5, 360);
-        string systemLanguage = Application.systemLanguage.ToString();
+        Application.systemLanguage.ToString();
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.coalEnergy, false, 2, false));
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.hydroEnergy, false, 1, false));
 
@@ -120,7 +119,7 @@ public class InGameMenuScript : MonoBehaviour {
 
     public void launchLevel2() {
         wmg_random_script.setupliste(7, 4, 5, 360);
-        string systemLanguage = Application.systemLanguage.ToString();
+        Application.systemLanguage.ToString();
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.coalEnergy, false, 2, false));
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.hydroEnergy, false, 2, false));
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.coalEnergy + TypeRessourceEnergetique.upgrade, false, 1, false));
@@ -130,7 +129,7 @@ public class InGameMenuScript : MonoBehaviour {
 
     public void launchLevel3() {
         wmg_random_script.setupliste(10, 4, 5, 360);
-        string systemLanguage = Application.systemLanguage.ToString();
+        Application.systemLanguage.ToString();
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.coalEnergy, false, 3, false));
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.hydroEnergy, false, 2, false));
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.coalEnergy + TypeRessourceEnergetique.upgrade, false, 1, false));
@@ -141,7 +140,7 @@ public class InGameMenuScript : MonoBehaviour {
 
     public void launchLevel4() {
         wmg_random_script.setupliste(13, 4, 5, 360);
-        string systemLanguage = Application.systemLanguage.ToString();
+        Application.systemLanguage.ToString();
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.coalEnergy, false, 3, false));
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.hydroEnergy, false, 2, false));
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.coalEnergy + TypeRessourceEnergetique.upgrade, false, 1, false));
@@ -152,7 +151,7 @@ public class InGameMenuScript : MonoBehaviour {
     }
     public void launchLevel5() {
         wmg_random_script.setupliste(16, 4, 5, 360);
-        string systemLanguage = Application.systemLanguage.ToString();
+        Application.systemLanguage.ToString();
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.coalEnergy, false, 3, false));
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.hydroEnergy, false, 2, false));
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.coalEnergy + TypeRessourceEnergetique.upgrade, false, 1, false));
@@ -167,7 +166,7 @@ public class InGameMenuScript : MonoBehaviour {
 
     public void launchLevel6() {
         wmg_random_script.setupliste(19, 4, 5, 360);
-        string systemLanguage = Application.systemLanguage.ToString();
+        Application.systemLanguage.ToString();
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.coalEnergy, false, 3, false));
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.hydroEnergy, false, 2, false));
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.coalEnergy + TypeRessourceEnergetique.upgrade, false, 1, false));
@@ -182,7 +181,7 @@ public class InGameMenuScript : MonoBehaviour {
 
     public void launchLevelDefault() {
         wmg_random_script.setupliste(26, 4, 5, 360);
-        string systemLanguage = Application.systemLanguage.ToString();
+        Application.systemLanguage.ToString();
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.coalEnergy, false, 3, false));
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.hydroEnergy, false, 3, false));
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.coalEnergy + TypeRessourceEnergetique.upgrade, false, 2, false));
@@ -235,8 +234,8 @@ public class InGameMenuScript : MonoBehaviour {
 
         // Unreachable pearls hide their description and show "?" as the title.
         if (wmg_random_script.returnIfPerleEstAtteignable(NomDuSkill, level) == true) {
-            bool bb = dictionaryCompetences[NomDuSkill].levelsUnlocked[level];
-            InfosCompetencesTexte.text = TypeRessourceEnergetique.returnTexteDansBonLangageSelonType(dictionaryCompetences[NomDuSkill].nomCompetence, true, bb);
+            bool niveauDejaDebloque = dictionaryCompetences[NomDuSkill].levelsUnlocked[level];
+            InfosCompetencesTexte.text = TypeRessourceEnergetique.returnTexteDansBonLangageSelonType(dictionaryCompetences[NomDuSkill].nomCompetence, true, niveauDejaDebloque);
             InfosCompetencesTitre.text = TypeRessourceEnergetique.returnTexteDansBonLangageSelonType(dictionaryCompetences[NomDuSkill].nomCompetence, false, false);
         } else {
             InfosCompetencesTexte.text = string.Empty;
