@@ -54,8 +54,6 @@ public class WMG_CourbeResources : MonoBehaviour
 
         for(int i = 0;i<listeDesSeries.Length;i++)
         {
-            // Copy of the loop index used inside the inner loop; it always equals i there.
-            int gggg=i;
             listeDesSeries[i] = new SerieResourceGraph();
             listeDesSeries[i].serie = graphStacked.addSeries();
 
@@ -64,7 +62,7 @@ public class WMG_CourbeResources : MonoBehaviour
              // higherINXAXIS.
              for(int j = 0;j<higherINXAXIS;j++)
              {
-                 listeDesSeries[gggg].listvaleurs.Add(new Vector2(j,0f));
+                 listeDesSeries[i].listvaleurs.Add(new Vector2(j,0f));
             }
 
             listeDesSeries[i].serie.pointWidthHeight = 0;
@@ -97,8 +95,8 @@ public class WMG_CourbeResources : MonoBehaviour
          graphStacked.yAxis.AxisMaxValue = higherNumberOtherAll;
 
          // The last series is the total line.
-         int aura = listeDesSeries.Length-1;
-          listeDesSeries[aura].serie.lineColor = new Color32(255, 216 ,0, 255);
+         int indexTotal = listeDesSeries.Length-1;
+          listeDesSeries[indexTotal].serie.lineColor = new Color32(255, 216 ,0, 255);
 
          this.gameObject.SetActive(true);
     }
@@ -152,7 +150,7 @@ public class WMG_CourbeResources : MonoBehaviour
          bool lisExisteDeja=false;
 
         // 99 marks "no free slot found"; with all 23 slots taken the new reserve is dropped.
-        int firstUndefinedIndex=99;
+        int dernierIndexLibre=99;
 
         // The scan stops at the first name match, so a free slot found afterwards is not recorded;
         // the last free slot seen before a match or the end is the one taken.
@@ -175,22 +173,22 @@ public class WMG_CourbeResources : MonoBehaviour
 
             if(listeDesSeries[i].NomDeLaReserve=="unassigned")
             {
-                 firstUndefinedIndex = i;
+                 dernierIndexLibre = i;
             }
         }
 
-     if(!lisExisteDeja&& firstUndefinedIndex!=99)
+     if(!lisExisteDeja&& dernierIndexLibre!=99)
      {
-         listeDesSeries[firstUndefinedIndex].NomDeLaReserve = unNomDePays_UnNomDeCompetenceCoal1ParExemple;
+         listeDesSeries[dernierIndexLibre].NomDeLaReserve = unNomDePays_UnNomDeCompetenceCoal1ParExemple;
          if(typeEnergie == TypeRessourceEnergetique.nuclearEnergy)
          {
-             listeDesSeries[firstUndefinedIndex].serie.lineColor = new Color32(250, 100, 250, 255);
+             listeDesSeries[dernierIndexLibre].serie.lineColor = new Color32(250, 100, 250, 255);
          }
          else
          {
-             listeDesSeries[firstUndefinedIndex].serie.lineColor = new Color32(255, 255, 255, 255);
+             listeDesSeries[dernierIndexLibre].serie.lineColor = new Color32(255, 255, 255, 255);
          }
-         setValueInTheSerie(firstUndefinedIndex,uneValeur);
+         setValueInTheSerie(dernierIndexLibre,uneValeur);
      }
      }
 
