@@ -165,36 +165,36 @@ public class DateJeuScript : MonoBehaviour
     /// 0, 1 and 2 set a turn length of 1, 0.75 and 0.5 seconds. Any other value falls back to 1
     /// second with no arrow highlighted.
     /// </summary>
-    public void changespeed(int val)
+    public void changespeed(int indexVitesse)
     {
         float    vitChoisi = 1;
-        Color32 color = new Color32(255,237,0, 255);//jaune
-        Color32 color2 = new Color32(255, 255, 255, 255);
+        Color32 jaune = new Color32(255,237,0, 255);//jaune
+        Color32 blanc = new Color32(255, 255, 255, 255);
 
         // All arrows are reset to white first, so only the chosen set stays yellow.
-        flechevitesse1_1.color = color2;
-        flechevitesse2_1.color = color2;
-        flechevitesse2_2.color = color2;
-        flechevitesse3_1.color = color2;
-        flechevitesse3_2.color = color2;
-        flechevitesse3_3.color = color2;
+        flechevitesse1_1.color = blanc;
+        flechevitesse2_1.color = blanc;
+        flechevitesse2_2.color = blanc;
+        flechevitesse3_1.color = blanc;
+        flechevitesse3_2.color = blanc;
+        flechevitesse3_3.color = blanc;
 
-        switch (val)
+        switch (indexVitesse)
         {
             case 0:
                 vitChoisi = 1;
-                flechevitesse1_1.color = color;
+                flechevitesse1_1.color = jaune;
                 break;
             case 1:
                 vitChoisi = 0.75f;
-                flechevitesse2_1.color = color;
-                flechevitesse2_2.color = color;
+                flechevitesse2_1.color = jaune;
+                flechevitesse2_2.color = jaune;
                 break;
             case 2:
                 vitChoisi = 0.5f;
-                flechevitesse3_1.color = color;
-                flechevitesse3_2.color = color;
-                flechevitesse3_3.color = color;
+                flechevitesse3_1.color = jaune;
+                flechevitesse3_2.color = jaune;
+                flechevitesse3_3.color = jaune;
                 break;
             default:
                 break;
