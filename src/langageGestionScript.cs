@@ -14,7 +14,6 @@ public class langageGestionScript : MonoBehaviour {
     /// </summary>
     public static int identifiantPays;
     public static bool languedispo;
-	static Dictionary<string, int> lv;
 
     public Text TextCanvasInfoPieNoCities;
     public Text BoutonResources;
