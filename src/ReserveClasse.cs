@@ -38,10 +38,10 @@ public class ReserveClasse {
 		paysAssocie = paysAssocied;
 		nomTypeRessourceDeBase = typeFossile1;
 		WorldClass.instance.updateNbMaxRessourcesThisLevel(nomCompletRessource);
-		float calcul = 131.57895f;
+		float diviseurLongueur = 131.57895f;
 		// Curve width and step. A total of 1000 gives a width of about 3.8 and a step of about
 		// 0.79 per call.
-		longueurMagique = sommeTotaleDePetroleDansCetteReserve/2f/calcul;
+		longueurMagique = sommeTotaleDePetroleDansCetteReserve/2f/diviseurLongueur;
 		cosinusXPAS = 3 / longueurMagique;
 	}
 
