@@ -19,15 +19,13 @@ public class prefabPenaliteScript : MonoBehaviour {
 	void Start () {
 	}
 	public void setup(Vector2 pozs1,RectTransform CanvasRect1,Color32 uneCouleur,int unetaille){
-        Vector2 pozs = pozs1;
-
         CanvasRect = CanvasRect1;
 		onair = true;
 		debutExplosion = Time.time;
 
 		// The side is 30 plus 5 per size unit, so unetaille 4 gives a 50x50 image.
-		float gh = 30+(unetaille)*5;
-		rectTransformTailleImage.sizeDelta = new Vector2 (gh,gh);
+		float cote = 30+(unetaille)*5;
+		rectTransformTailleImage.sizeDelta = new Vector2 (cote,cote);
 
 		// A colour with red at 255 keeps the prefab's own colour.
 		if (uneCouleur.r != 255) {
