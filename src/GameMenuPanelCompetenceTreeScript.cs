@@ -22,10 +22,10 @@ public class GameMenuPanelCompetenceTreeScript : MonoBehaviour{
 	/// </summary>
 	public void boutonAchete(string sonNom){
 
-		string quatrieme = sonNom.Substring (sonNom.Length - 1);
-		int coul = int.Parse (quatrieme);
-		coul--;
-		if (coul == 0) {
+		string dernierCaractere = sonNom.Substring (sonNom.Length - 1);
+		int indice = int.Parse (dernierCaractere);
+		indice--;
+		if (indice == 0) {
 			for (int i = 0; i < perlesCompetences.Length; i++) {
 				perlesCompetences [i].SetActive (true);
 				liaisonsEntrePerles [i].SetActive (true);
