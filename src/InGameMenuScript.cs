@@ -108,7 +108,6 @@ public class InGameMenuScript : MonoBehaviour {
         // The first setupliste argument grows by 3 per level: 4, 7, 10, 13, 16, 19, then 26 for
         // the default tree.
         wmg_random_script.setupliste(4, 4, 5, 360);
-        Application.systemLanguage.ToString();
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.coalEnergy, false, 2, false));
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.hydroEnergy, false, 1, false));
 
@@ -119,7 +118,6 @@ public class InGameMenuScript : MonoBehaviour {
 
     public void launchLevel2() {
         wmg_random_script.setupliste(7, 4, 5, 360);
-        Application.systemLanguage.ToString();
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.coalEnergy, false, 2, false));
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.hydroEnergy, false, 2, false));
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.coalEnergy + TypeRessourceEnergetique.upgrade, false, 1, false));
@@ -129,7 +127,6 @@ public class InGameMenuScript : MonoBehaviour {
 
     public void launchLevel3() {
         wmg_random_script.setupliste(10, 4, 5, 360);
-        Application.systemLanguage.ToString();
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.coalEnergy, false, 3, false));
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.hydroEnergy, false, 2, false));
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.coalEnergy + TypeRessourceEnergetique.upgrade, false, 1, false));
@@ -140,7 +137,6 @@ public class InGameMenuScript : MonoBehaviour {
 
     public void launchLevel4() {
         wmg_random_script.setupliste(13, 4, 5, 360);
-        Application.systemLanguage.ToString();
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.coalEnergy, false, 3, false));
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.hydroEnergy, false, 2, false));
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.coalEnergy + TypeRessourceEnergetique.upgrade, false, 1, false));
@@ -151,7 +147,6 @@ public class InGameMenuScript : MonoBehaviour {
     }
     public void launchLevel5() {
         wmg_random_script.setupliste(16, 4, 5, 360);
-        Application.systemLanguage.ToString();
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.coalEnergy, false, 3, false));
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.hydroEnergy, false, 2, false));
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.coalEnergy + TypeRessourceEnergetique.upgrade, false, 1, false));
@@ -166,7 +161,6 @@ public class InGameMenuScript : MonoBehaviour {
 
     public void launchLevel6() {
         wmg_random_script.setupliste(19, 4, 5, 360);
-        Application.systemLanguage.ToString();
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.coalEnergy, false, 3, false));
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.hydroEnergy, false, 2, false));
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.coalEnergy + TypeRessourceEnergetique.upgrade, false, 1, false));
@@ -181,7 +175,6 @@ public class InGameMenuScript : MonoBehaviour {
 
     public void launchLevelDefault() {
         wmg_random_script.setupliste(26, 4, 5, 360);
-        Application.systemLanguage.ToString();
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.coalEnergy, false, 3, false));
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.hydroEnergy, false, 3, false));
         listDesCompetencesScientifiques.Add(new CompetenceScienceScript(wmg_random_script, TypeRessourceEnergetique.coalEnergy + TypeRessourceEnergetique.upgrade, false, 2, false));
