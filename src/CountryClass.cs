@@ -101,12 +101,11 @@ public class countryClass {
         List<RessourceDecouverteTemporairement> listeARetourner = new List<RessourceDecouverteTemporairement>();
         for (int i = 0; i < listeDeReservesDansCePays.Count; i++)
         {
-            int indexrérérence = i;
             // A reserve whose total since the start is zero is never offered, even if its layer is
             // reachable.
-            if (TypesFossilesScript.ListeTechnos[listeDeReservesDansCePays[indexrérérence].nomTypeRessourceDeBase].decouvert && listeDeReservesDansCePays[indexrérérence].profondeurDeCetteReserve <= TypesFossilesScript.ListeTechnos[listeDeReservesDansCePays[indexrérérence].nomTypeRessourceDeBase].profondeurDecouverte && !listeDeReservesDansCePays[indexrérérence].unLockedCouche && listeDeReservesDansCePays[indexrérérence].reserveTotaleDepuisLeDebut > 0)
+            if (TypesFossilesScript.ListeTechnos[listeDeReservesDansCePays[i].nomTypeRessourceDeBase].decouvert && listeDeReservesDansCePays[i].profondeurDeCetteReserve <= TypesFossilesScript.ListeTechnos[listeDeReservesDansCePays[i].nomTypeRessourceDeBase].profondeurDecouverte && !listeDeReservesDansCePays[i].unLockedCouche && listeDeReservesDansCePays[i].reserveTotaleDepuisLeDebut > 0)
             {
-                listeARetourner.Add(new RessourceDecouverteTemporairement(Name, listeDeReservesDansCePays[indexrérérence].nomTypeRessourceDeBase, listeDeReservesDansCePays[indexrérérence].reserveTotaleDepuisLeDebut, listeDeReservesDansCePays[indexrérérence].profondeurDeCetteReserve, (int)listeDeReservesDansCePays[indexrérérence].niveauTemporelPompageRessource));
+                listeARetourner.Add(new RessourceDecouverteTemporairement(Name, listeDeReservesDansCePays[i].nomTypeRessourceDeBase, listeDeReservesDansCePays[i].reserveTotaleDepuisLeDebut, listeDeReservesDansCePays[i].profondeurDeCetteReserve, (int)listeDeReservesDansCePays[i].niveauTemporelPompageRessource));
             }
         }
         return listeARetourner;
@@ -117,12 +116,11 @@ public class countryClass {
         List<RessourceDecouverteTemporairement> listeARetourner = new List<RessourceDecouverteTemporairement>();
         for (int i = 0; i < listeDeReservesDansCePays.Count; i++)
         {
-            int indexrérérence = i;
             // Unlike the discovery search, this keeps only unlocked layers and does not filter out
             // reserves whose starting total is zero.
-            if (TypesFossilesScript.ListeTechnos[listeDeReservesDansCePays[indexrérérence].nomTypeRessourceDeBase].decouvert && listeDeReservesDansCePays[indexrérérence].profondeurDeCetteReserve <= TypesFossilesScript.ListeTechnos[listeDeReservesDansCePays[indexrérérence].nomTypeRessourceDeBase].profondeurDecouverte && listeDeReservesDansCePays[indexrérérence].unLockedCouche)
+            if (TypesFossilesScript.ListeTechnos[listeDeReservesDansCePays[i].nomTypeRessourceDeBase].decouvert && listeDeReservesDansCePays[i].profondeurDeCetteReserve <= TypesFossilesScript.ListeTechnos[listeDeReservesDansCePays[i].nomTypeRessourceDeBase].profondeurDecouverte && listeDeReservesDansCePays[i].unLockedCouche)
             {
-                listeARetourner.Add(new RessourceDecouverteTemporairement(Name, listeDeReservesDansCePays[indexrérérence].nomTypeRessourceDeBase, listeDeReservesDansCePays[indexrérérence].reserveTotaleDepuisLeDebut, listeDeReservesDansCePays[indexrérérence].profondeurDeCetteReserve, listeDeReservesDansCePays[indexrérérence].niveauTemporelPompageRessource));
+                listeARetourner.Add(new RessourceDecouverteTemporairement(Name, listeDeReservesDansCePays[i].nomTypeRessourceDeBase, listeDeReservesDansCePays[i].reserveTotaleDepuisLeDebut, listeDeReservesDansCePays[i].profondeurDeCetteReserve, listeDeReservesDansCePays[i].niveauTemporelPompageRessource));
             }
         }
         return listeARetourner;
@@ -135,10 +133,9 @@ public class countryClass {
     {
         for (int i = 0; i < listeDeReservesDansCePays.Count; i++)
         {
-            int indexrérérence = i;
-            if (listeDeReservesDansCePays[indexrérérence].nomTypeRessourceDeBase == uneRessource.nomTypeRessourceDeBase && listeDeReservesDansCePays[indexrérérence].reserveTotaleDepuisLeDebut == uneRessource.doseDecouverte && listeDeReservesDansCePays[indexrérérence].profondeurDeCetteReserve == uneRessource.profondeur)
+            if (listeDeReservesDansCePays[i].nomTypeRessourceDeBase == uneRessource.nomTypeRessourceDeBase && listeDeReservesDansCePays[i].reserveTotaleDepuisLeDebut == uneRessource.doseDecouverte && listeDeReservesDansCePays[i].profondeurDeCetteReserve == uneRessource.profondeur)
             {
-                listeDeReservesDansCePays[indexrérérence].exploiteNouvellesRessources();
+                listeDeReservesDansCePays[i].exploiteNouvellesRessources();
                 break;
             }
         }
