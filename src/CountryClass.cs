@@ -364,8 +364,7 @@ public class countryClass {
     /// </summary>
     private void marketplace()
     {
-        gdpReceivedThisYear = (int)(nbDeVillesEclaireesEnTout / 1);
-        int nGDP = gdpReceivedThisYear;
+        gdpReceivedThisYear = nbDeVillesEclaireesEnTout;
 
         foreach (KeyValuePair<string, DeviceOfCountryScript> kvp in DicoDesDevicesPossiblesOfThisCountry)
         {
@@ -456,7 +455,6 @@ public class countryClass {
         // already includes them.
         temperature = noteTemperature;
         recalculPenaliteTemperature();
-        string langue = difficultyScreenScript.langage;
         // Population input is scaled by 40 and rounded up, so 2.51 gives 101.
         populationMax = (int)Mathf.Ceil(populationMaxDuCountry * 40f);
         Start();
@@ -574,7 +572,6 @@ public class countryClass {
 
     public void makeappearPenalite()
     {
-        int compteurPerteDesBancsDeCeDevice = 0;
         foreach (KeyValuePair<string, DeviceOfCountryScript> kvp in DicoDesDevicesPossiblesOfThisCountry)
         {
             if (kvp.Value.nbDeCeDeviceBuilt > 0)
@@ -588,7 +585,6 @@ public class countryClass {
                     perteDesEnerigies = kvp.Value.nbDeCeDeviceBuilt;
                 }
                 kvp.Value.destroyDevices(perteDesEnerigies);
-                compteurPerteDesBancsDeCeDevice += perteDesEnerigies;
             }
         }
         // The wealth penalty adds 10% to 25% of currently lit white cities, rounded down, and
