@@ -260,12 +260,12 @@ public class countryClass {
                     if (AgenceNotationScript.paysATraquer != string.Empty)
                     {
                         int nbVillesQuiSAllumentCetAnneeCi = gestionEclairageVillesDuPays.listeDesTroisTypesDeVillesDeCouleur[1].nbDeVillesAlimenteesEnCeMoment;
-                        int nbVillesQuiSAllumentCetAnneeSuivant = AgenceNotationScript.countryclassPaysATested.gestionEclairageVillesDuPays.listeDesTroisTypesDeVillesDeCouleur[1].nbDeVillesAlimenteesEnCeMoment;
-                        int nbTotalDeVillesAllumeesCetteAnneeCi = AgenceNotationScript.countryclassPaysATested.nbDeVillesEclaireesEnTout;
+                        int nbVillesQuiSAllumentPaysATraquer = AgenceNotationScript.countryclassPaysATested.gestionEclairageVillesDuPays.listeDesTroisTypesDeVillesDeCouleur[1].nbDeVillesAlimenteesEnCeMoment;
+                        int nbTotalDeVillesAllumeesPaysATraquer = AgenceNotationScript.countryclassPaysATested.nbDeVillesEclaireesEnTout;
                         // Against the tracked country, lighting more green cities or more cities
                         // overall raises the war chance by 0.05, or by 0.1 when this month had no
                         // sales.
-                        if (nbVillesQuiSAllumentCetAnneeCi > nbVillesQuiSAllumentCetAnneeSuivant || nbDeVillesEclaireesEnTout > nbTotalDeVillesAllumeesCetteAnneeCi)
+                        if (nbVillesQuiSAllumentCetAnneeCi > nbVillesQuiSAllumentPaysATraquer || nbDeVillesEclaireesEnTout > nbTotalDeVillesAllumeesPaysATraquer)
                         {
                             if (sommecemoisci != 0)
                             {
@@ -368,8 +368,8 @@ public class countryClass {
 
         foreach (KeyValuePair<string, DeviceOfCountryScript> kvp in DicoDesDevicesPossiblesOfThisCountry)
         {
-            bool truc = kvp.Value.tryToBuyNewDevice(gdpReceivedThisYear);
-            if (truc)
+            bool achatReussi = kvp.Value.tryToBuyNewDevice(gdpReceivedThisYear);
+            if (achatReussi)
             {
                 break;
             }
@@ -506,10 +506,10 @@ public class countryClass {
         {
             // Without an explicit overlay, a scene object with the country's name is used; Find
             // only sees active objects.
-            GameObject gma = GameObject.Find(Name);
-            if (gma != null)
+            GameObject objetAuNomDuPays = GameObject.Find(Name);
+            if (objetAuNomDuPays != null)
             {
-                objetRollOver = gma;
+                objetRollOver = objetAuNomDuPays;
                 objetRollOver.SetActive(false);
             }
             else
