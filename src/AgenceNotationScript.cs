@@ -70,7 +70,6 @@ public class AgenceNotationScript : MonoBehaviour {
                         // difference, so the last match wins.
                         if (paysATested.Name == paysATraquer) {
                             //on regarde si le revenu du pays testé est plus bas que celui d'en dessous si oui on l'affiche c'est le top changement 
-                            int quelRankAenlevé = paysATested.rank + 1;
                             float difference = 0;
                             // The sales gap comes first. Revenues of 10 against 25 give difference
                             // 15.
@@ -194,8 +193,7 @@ public class AgenceNotationScript : MonoBehaviour {
                 // each country.
                 WorldClass.instance.dicoCountriesByRank[rankAenlever - 1] = paysATesteddessous;
 
-                int rankBaugmenter = rankAenlever;
-                WorldClass.instance.dicoCountriesByRank[rankBaugmenter] = paysATested;
+                WorldClass.instance.dicoCountriesByRank[rankAenlever] = paysATested;
                 paysATested.rank++;
                 paysATesteddessous.rank--;
 
@@ -217,7 +215,7 @@ public class AgenceNotationScript : MonoBehaviour {
 
     public static int returnNbParts() {
         // Integer halving: nbDeParts 9 gives 4.
-        return ((int)(nbDeParts / 2));
+        return (nbDeParts / 2);
     }
     public static void returnCOuntryUnderneathByRankRAZ() {
         // Back to the start values. "rien" makes the next rank test pick the tracked country from
