@@ -318,12 +318,9 @@ public class PinchZoom2 : MonoBehaviour
             if (deplacementX != valeurX && deplacementY != valeurY)
             {
 
-                float finalXAfterZoomFactor = valeurX;
-                float finalYAfterZoomFactor = valeurY;
+                ladistancedePann += Vector2.Distance(new Vector2(valeurX, valeurY), thisTransform.position);
 
-                ladistancedePann += Vector2.Distance(new Vector2(finalXAfterZoomFactor, finalYAfterZoomFactor), thisTransform.position);
-
-                thisTransform.Translate(finalXAfterZoomFactor, finalYAfterZoomFactor, 0);
+                thisTransform.Translate(valeurX, valeurY, 0);
 
                 deplacementX = valeurX;
                 deplacementY = valeurY;
@@ -420,12 +417,9 @@ public class PinchZoom2 : MonoBehaviour
             float valeurX = Input.GetAxis("Mouse X") * panSpeed;
             float valeurY = Input.GetAxis("Mouse Y") * panSpeed;
 
-            float finalXAfterZoomFactor = valeurX;
-            float finalYAfterZoomFactor = valeurY;
+            ladistancedePann += Vector2.Distance(new Vector2(valeurX, valeurY), thisTransform.position);
 
-            ladistancedePann += Vector2.Distance(new Vector2(finalXAfterZoomFactor, finalYAfterZoomFactor), thisTransform.position);
-
-            thisTransform.Translate(finalXAfterZoomFactor, finalYAfterZoomFactor, 0);
+            thisTransform.Translate(valeurX, valeurY, 0);
 
         }
         else
