@@ -429,7 +429,7 @@ public class PinchZoom2 : MonoBehaviour
         }
     }
 
-    float difference = 0;
+    float tempsDernierClic = 0;
 
     /// <summary>
     /// onpress is set when a press lands on a map collider with no UI under it. The first block
@@ -609,15 +609,15 @@ public class PinchZoom2 : MonoBehaviour
     /// </summary>
     private bool calculDifferenceTempsEntreClickEtRenvoitTrueSiSous1Seconde()
     {
-        float a = Time.time - difference;
-        if (a < 0.7f)
+        float tempsDepuisDernierClic = Time.time - tempsDernierClic;
+        if (tempsDepuisDernierClic < 0.7f)
         {
-            difference = Time.time;
+            tempsDernierClic = Time.time;
             return true;
         }
         else
         {
-            difference = Time.time;
+            tempsDernierClic = Time.time;
             return false;
         }
     }
