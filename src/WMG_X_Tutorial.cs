@@ -22,9 +22,9 @@ public class WMG_X_Tutorial : MonoBehaviour
 
     public GameObject panelBas;
 
-    private float higherNumberFossile;
-    private float higherNumberNuclear;
-    private float higherNumberGreen;
+    private float valFossile;
+    private float valNuclear;
+    private float valGreen;
 
 	List<Color> colorsPerSeries;
 	List<string> labels;
@@ -126,9 +126,9 @@ public class WMG_X_Tutorial : MonoBehaviour
     public void updateDatasPie(int fo,int green ,int violet)
     {
 
-        higherNumberFossile = fo;
-        higherNumberNuclear = violet;
-        higherNumberGreen = green;
+        valFossile = fo;
+        valNuclear = violet;
+        valGreen = green;
 
         if(!alreadyStarted)
         {
@@ -136,11 +136,11 @@ public class WMG_X_Tutorial : MonoBehaviour
 
         }
 
-         graphData[0]=higherNumberFossile;
+         graphData[0]=valFossile;
 
-        graphData[1]=higherNumberNuclear;
+        graphData[1]=valNuclear;
 
-        graphData[2]=higherNumberGreen;
+        graphData[2]=valGreen;
 
         labels[0] = "fossile";
 
