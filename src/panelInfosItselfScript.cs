@@ -163,7 +163,7 @@ public class panelInfosItselfScript : MonoBehaviour
         }
         else if (chiffreOpenPanelActuel == 7)
         {
-            string bbb = Application.systemLanguage.ToString();
+            string langue = Application.systemLanguage.ToString();
 
             // Set before anything else, so the next press goes to the 1001 branch.
             chiffreOpenPanelActuel = 1001;
@@ -172,7 +172,7 @@ public class panelInfosItselfScript : MonoBehaviour
 
             imageNounourserect.anchorMax = new Vector2(imageNounourserect.anchorMax.x, 1.25f);
 
-            if (bbb == "French")
+            if (langue == "French")
             {
                 imagecourbe.sprite = Resources.Load<Sprite>("tableau");
             }
@@ -205,7 +205,7 @@ public class panelInfosItselfScript : MonoBehaviour
         }
         else if (chiffreOpenPanelActuel == 302)
         {
-            string bbb = Application.systemLanguage.ToString();
+            string langue = Application.systemLanguage.ToString();
 
             chiffreOpenPanelActuel = 3002;
 
@@ -213,7 +213,7 @@ public class panelInfosItselfScript : MonoBehaviour
 
             imageNounourserect.anchorMax = new Vector2(imageNounourserect.anchorMax.x, 1.25f);
 
-            if (bbb == "French")
+            if (langue == "French")
             {
                 imagecourbe.sprite = Resources.Load<Sprite>("tableauSansVousEtesIci");
             }
@@ -338,11 +338,11 @@ public class panelInfosItselfScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows page unchiffre and stores it as the current page. nomdupays is stored on every call,
+    /// Shows page numeroPage and stores it as the current page. nomdupays is stored on every call,
     /// so a call without it empties the stored name, and only page 108 uses the name. nounourshappy
     /// only swaps in the happy sprite. If it is false the sprite stays as it was.
     /// </summary>
-    public void displayTexte(int unchiffre, bool nounourshappy = false, string nomdupays = "")
+    public void displayTexte(int numeroPage, bool nounourshappy = false, string nomdupays = "")
     {
         nomdupayschoisi = nomdupays;
 
@@ -365,9 +365,9 @@ public class panelInfosItselfScript : MonoBehaviour
         }
 
         // Set before the switch, so pages without a case still record their number.
-        chiffreOpenPanelActuel = unchiffre;
+        chiffreOpenPanelActuel = numeroPage;
 
-        switch (unchiffre)
+        switch (numeroPage)
         {
 
             case 1:
