@@ -49,8 +49,8 @@ public void startTuto ()
 		if(PlayerPrefs.HasKey("p") == false)
 		{
 			PlayerPrefs.SetInt("p",0);
-			int play = PlayerPrefs.GetInt("l");
-			if(play > 0)
+			int niveaucourant = PlayerPrefs.GetInt("l");
+			if(niveaucourant > 0)
 			{
 				if(difficultyScreenScript.langage == "French")
 				{
