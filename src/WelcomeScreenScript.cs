@@ -20,7 +20,7 @@ public class WelcomeScreenScript : MonoBehaviour {
     public Text texteBoutonTuto;
     public GameObject[] gameobjectADisparaitre;
     public Transform tutoprefab;
-    private Transform myNewSmoke; 
+    private Transform instanceTuto; 
     public GameObject panelBeta;
 
    
@@ -69,8 +69,8 @@ public class WelcomeScreenScript : MonoBehaviour {
             gameobjectADisparaitre[i].SetActive(true);
         }
 
-        // Requires placetutoIci to have run first, because myNewSmoke is only assigned there.
-        Destroy(myNewSmoke.gameObject);
+        // Requires placetutoIci to have run first, because instanceTuto is only assigned there.
+        Destroy(instanceTuto.gameObject);
     }
 
 
@@ -84,10 +84,10 @@ public class WelcomeScreenScript : MonoBehaviour {
             gameobjectADisparaitre[i].SetActive(false);
         }
 
-        Vector2 myVector = new Vector2(0, 0);
-        myNewSmoke = Instantiate(tutoprefab, myVector, Quaternion.identity) as Transform;
+        Vector2 positionTuto = new Vector2(0, 0);
+        instanceTuto = Instantiate(tutoprefab, positionTuto, Quaternion.identity) as Transform;
 
-        myNewSmoke.GetComponent<tutoScript>().tutoLaunchFromHomepage(this);
+        instanceTuto.GetComponent<tutoScript>().tutoLaunchFromHomepage(this);
 
 
     }
