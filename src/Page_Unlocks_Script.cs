@@ -14,21 +14,21 @@ public class Page_Unlocks_Script : MonoBehaviour
 		SceneEndUnlocksTitreNewUnlocksText.text = langageGestionScript.returnWordingInRightLangage ("SceneEndUnlocksTitreNewUnlocksText");
 
 		// "h" is the level just played, written by clickedBoutonGo.
-		int h = PlayerPrefs.GetInt ("h");
+		int niveauJoue = PlayerPrefs.GetInt ("h");
 
-		int l = PlayerPrefs.GetInt ("l");
+		int niveauDebloque = PlayerPrefs.GetInt ("l");
 
 		 // Only a win on the highest unlocked mission below 10 unlocks the next one. Example: h=2,
 		 // l=2 sets "l" to 3; h=1, l=2 changes nothing. Free-mode values like 99 never reach "l"
 		 // here, because 99 and 100 are never written to "h".
-		 if (h < 10 && h == l)
+		 if (niveauJoue < 10 && niveauJoue == niveauDebloque)
 		 { //petit niveau
-			h = h + 1 ;
+			niveauJoue = niveauJoue + 1 ;
 		 }
 
-		if (h > l)
+		if (niveauJoue > niveauDebloque)
 		{
-			PlayerPrefs.SetInt ("l", h);
+			PlayerPrefs.SetInt ("l", niveauJoue);
 		}
 	}
 
