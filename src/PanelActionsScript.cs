@@ -109,7 +109,6 @@ public class PanelActionsScript : MonoBehaviour
         for (int i = 0; i < arrayValeurs.Length; i++)
         {
 
-            int indexI = i;
 
             if (arrayValeurs[i] == string.Empty)
             { //si il n'y a rien plus de la
@@ -118,11 +117,10 @@ public class PanelActionsScript : MonoBehaviour
 
             for (int j = 0; j < nomActionUnlocked.Length; j++)
             {
-                int indexJ = j;
 
-                if (nomActionUnlocked[indexJ] == string.Empty)
+                if (nomActionUnlocked[j] == string.Empty)
                 { //ICI ON AJOUTE LENOUVELLE ACTION DE LA VALEUR !
-                    nomActionUnlocked[j] = arrayValeurs[indexI];
+                    nomActionUnlocked[j] = arrayValeurs[i];
 
                     for (int k = 0; k < buttonActions.Length; k++)
                     { //on ouvre le bouton d'actions correspondant, soit le suivant dispo
