@@ -33,14 +33,13 @@ public class DeviceOfCountryScript
     public bool tryToBuyNewDevice(int moneyDispo)
     {
         int nbDeDevicePossibles = (nbMaxDeCeDevice - nbDeCeDeviceBuilt);
-        int money = moneyDispo;
         if (nbDeDevicePossibles > 0)
         {
             for (int i = 0; i < nbDeDevicePossibles; i++)
             {
-                if (typederessourceEnergetiqueVerte.costOfOneDevice <= money)
+                if (typederessourceEnergetiqueVerte.costOfOneDevice <= moneyDispo)
                 {
-                    money -= typederessourceEnergetiqueVerte.costOfOneDevice;
+                    moneyDispo -= typederessourceEnergetiqueVerte.costOfOneDevice;
                     nbDeCeDeviceBuilt += 1;
                     return true;
                 }// else pas d' argent 
