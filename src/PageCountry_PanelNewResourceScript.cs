@@ -43,7 +43,7 @@ public class PageCountry_PanelNewResourceScript : MonoBehaviour
         rectHimself.position = new Vector3(number * (10 + (rectTransformDuPanelConteneur.position.y) / 2) + ((rectTransformDuPanelConteneur.position.y) / 2) * (number-1), rectHimself.position.y, 0);
         // Resources.Load returns null when "pictos/<name>" has no sprite, which leaves the image
         // blank.
-        imageRessource.sprite = (Sprite)Resources.Load<Sprite>("pictos/" + uneRessource.nomTypeRessourceDeBase);
+        imageRessource.sprite = Resources.Load<Sprite>("pictos/" + uneRessource.nomTypeRessourceDeBase);
         notDecouverteYet = notDecouverteYet1;
         cout_Activation_Ressource = cout_Activation_Ressource1;
         canvascountryScriptInstance = canvasCountryScreenScriptII;
