@@ -3,15 +3,14 @@ using UnityEngine;
 public class ouraganScript : MonoBehaviour {
 	private Quaternion rotation = Quaternion.Euler (new Vector3 (0, 30, 0));
 	bool entraindapparaitre=true;
-	Vector3 bim;
+	Vector3 angleRotation;
 	SpriteRenderer spriterenderer;
-	int num;
 	Transform thisTransform;
 	float magnitudeOuragan;
 	float tailleOuranag;
 	bool setupDone;
 	float temp;
-	Color machin;
+	Color couleurOuragan;
 
 	float dureePresenceOuragan=3000;
 	float amplitudeX;
@@ -33,10 +32,8 @@ public class ouraganScript : MonoBehaviour {
 	/// </summary>
 	public void setupOuragan(){
 		thisTransform = this.gameObject.transform;
-		float bimX = thisTransform.position.x;
-		float bimY = thisTransform.position.y;
-		bim = new Vector3 (0, 0, 0);
-		rotation = Quaternion.Euler (bim);
+		angleRotation = new Vector3 (0, 0, 0);
+		rotation = Quaternion.Euler (angleRotation);
 
 		temp = WorldClass.instance.temperatureFloat;
 		// The size grows with temperature. At temp 1 it falls between 0.02+0.03+0 = 0.05 and
@@ -50,7 +47,7 @@ public class ouraganScript : MonoBehaviour {
 
 		dureeEffecticeOuragan = 0;
 
-		machin=new Color(spriterenderer.color.r,spriterenderer.color.g,spriterenderer.color.b,spriterenderer.color.a);
+		couleurOuragan=new Color(spriterenderer.color.r,spriterenderer.color.g,spriterenderer.color.b,spriterenderer.color.a);
 		amplitudeX = Random.Range (-10f,10f);
 		// The vertical swing widens with temperature. At temp 1 the range is -4 to 4.
 		amplitudeY = Random.Range (-2-(2f*temp),2+(2f*temp));
@@ -88,8 +85,8 @@ public class ouraganScript : MonoBehaviour {
 				}
 			}
 
-		bim = bim + new Vector3 (0, 0, 0.5f);
-		rotation = Quaternion.Euler (bim);
+		angleRotation = angleRotation + new Vector3 (0, 0, 0.5f);
+		rotation = Quaternion.Euler (angleRotation);
 		thisTransform.rotation = rotation;
 
 		// The position follows an ellipse around (omegaX, omegaY). The angle index/20 grows by
@@ -102,9 +99,9 @@ public class ouraganScript : MonoBehaviour {
 		// Alpha rises by 0.01 per frame, so a storm starting at alpha 0 needs 100 frames to
 		// appear.
 		if (entraindapparaitre) {
-			machin.a = machin.a + 0.01f;
-			spriterenderer.color = machin;
-			if (machin.a >= 1) {
+			couleurOuragan.a = couleurOuragan.a + 0.01f;
+			spriterenderer.color = couleurOuragan;
+			if (couleurOuragan.a >= 1) {
 				entraindapparaitre = false;
 				startcountdown = true;
 
@@ -114,9 +111,9 @@ public class ouraganScript : MonoBehaviour {
 			// Once finished, it fades out at the same rate and destroys itself at alpha 0 or
 			// below.
 			if (fin) {
-				if (machin.a > 0) {
-					machin.a = machin.a - 0.01f;
-					spriterenderer.color = machin;
+				if (couleurOuragan.a > 0) {
+					couleurOuragan.a = couleurOuragan.a - 0.01f;
+					spriterenderer.color = couleurOuragan;
 				} else {
 				
 					Destroy (this.gameObject);
