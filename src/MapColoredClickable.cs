@@ -118,22 +118,22 @@ public TexturePainterSave texturePainterScript;
 
 
 
-        Vector3 pp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        Vector3 pointDuClic = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
-         pp.z = thisTransform.position.z;
+         pointDuClic.z = thisTransform.position.z;
 
 
         // rotate hit into its local space
-        pp = thisTransform.InverseTransformPoint(pp);
+        pointDuClic = thisTransform.InverseTransformPoint(pointDuClic);
         // Local units times 100 give texture pixel coordinates.
-        int hitX = Mathf.RoundToInt(pp.x * 100);
-        int hitY = Mathf.RoundToInt(pp.y* 100);
+        int hitX = Mathf.RoundToInt(pointDuClic.x * 100);
+        int hitY = Mathf.RoundToInt(pointDuClic.y* 100);
 
         MyPixel = myTexture.GetPixel(hitX,hitY);
 
-        countryClass temporaire = texturePainterScript.getPaysParCouleur(MyPixel);
+        countryClass pays = texturePainterScript.getPaysParCouleur(MyPixel);
 
-        string nom = temporaire.Name.ToUpper();
+        string nom = pays.Name.ToUpper();
 
         if(nom == ("GROENLAND"))
 
@@ -150,11 +150,11 @@ public TexturePainterSave texturePainterScript;
         {
         if(!countrySelection)
         {
-              canvasCountryGestion.instance.countryClickedTwice(temporaire);
+              canvasCountryGestion.instance.countryClickedTwice(pays);
         }
         else
         {
-            GameItselfScript.instance.paysClickedDansLeCadreDeLaSelectionPaysFreeMode(temporaire.Name,temporaire);
+            GameItselfScript.instance.paysClickedDansLeCadreDeLaSelectionPaysFreeMode(pays.Name,pays);
         }
 
 
@@ -179,7 +179,7 @@ public TexturePainterSave texturePainterScript;
     /// Removes, by storm, the first city of each of three city types within distance of the given
     /// point in the country under it.
     /// </summary>
-    public void retourneIndexPaysCrossed(Vector2 vecteurDeux,float distance)
+    public void retourneIndexPaysCrossed(Vector2 positionOuragan,float distance)
     {
 
             distance *=100;
@@ -187,26 +187,24 @@ public TexturePainterSave texturePainterScript;
 
             // The +1020 and +550 offsets move map coordinates into texture pixels; distance is
             // scaled by 100 to match.
-            int hitX = Mathf.RoundToInt(vecteurDeux.x * 100+1020);
-            int hitY = Mathf.RoundToInt(vecteurDeux.y* 100+550);
-            Vector2 aaaaa = new Vector2(hitX,hitY);
+            int hitX = Mathf.RoundToInt(positionOuragan.x * 100+1020);
+            int hitY = Mathf.RoundToInt(positionOuragan.y* 100+550);
+            Vector2 pointSurTexture = new Vector2(hitX,hitY);
            MyPixel = myTexture.GetPixel(hitX,hitY);
 
-        countryClass temporaire = texturePainterScript.getPaysParCouleur(MyPixel);
+        countryClass pays = texturePainterScript.getPaysParCouleur(MyPixel);
 
         for( int i = 0;i<3 ; i++)
         {
 
-        int jjjj = temporaire.gestionEclairageVillesDuPays.listeDesTroisTypesDeVillesDeCouleur[i].listeDesPoints.Count;
+        int nbPoints = pays.gestionEclairageVillesDuPays.listeDesTroisTypesDeVillesDeCouleur[i].listeDesPoints.Count;
 
-                    int cette=i;
-
-        for(int j = 0;j<jjjj;j++)
+        for(int j = 0;j<nbPoints;j++)
         {
 
-        if(Vector2.Distance(aaaaa,temporaire.gestionEclairageVillesDuPays.listeDesTroisTypesDeVillesDeCouleur[cette].listeDesPoints[j])<distance)
+        if(Vector2.Distance(pointSurTexture,pays.gestionEclairageVillesDuPays.listeDesTroisTypesDeVillesDeCouleur[i].listeDesPoints[j])<distance)
          {
-               PeindreSurMAP_Script.instance.disparitionViaOuragan(temporaire.gestionEclairageVillesDuPays.listeDesTroisTypesDeVillesDeCouleur[cette].listeDesPoints[j],temporaire,cette,j);
+               PeindreSurMAP_Script.instance.disparitionViaOuragan(pays.gestionEclairageVillesDuPays.listeDesTroisTypesDeVillesDeCouleur[i].listeDesPoints[j],pays,i,j);
 
 
             // At most one city per type per call.
