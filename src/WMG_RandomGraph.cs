@@ -81,8 +81,6 @@ public class WMG_RandomGraph : MonoBehaviour
 
         dicoDesPerlesByNumber.Add(indexduboutonmisajour,liste[indexduboutonmisajour].GetComponent<gameMenuPerleScript>());
 
-        string rraaa = nomcomp;
-
 
 
         // Captured values are fixed for this button, so each click reports its own bead.
@@ -101,31 +99,31 @@ public class WMG_RandomGraph : MonoBehaviour
                       // Link names are parsed by skipping 8 characters; the first remaining
                       // character is a separator, the digits before its second occurrence are one
                       // node index and the digits after it the other.
-                      string kek = ctrlnode1liens[j].name.Substring(8,ctrlnode1liens[j].name.Length-8);
-                       int tampon1 = 0;
-                       string tampon2 = string.Empty;
-                       string tampon3 = string.Empty;
-                       bool vieuxsus=false;
+                      string suiteNomLien = ctrlnode1liens[j].name.Substring(8,ctrlnode1liens[j].name.Length-8);
+                       int indexNoeudLie = 0;
+                       string chiffresPremierNoeud = string.Empty;
+                       string chiffresSecondNoeud = string.Empty;
+                       bool secondSeparateurVu=false;
 
 
-                      for(int k = 1;k<kek.Length;k++)
+                      for(int k = 1;k<suiteNomLien.Length;k++)
                       {
 
-                      if(kek[0] != kek[k])
+                      if(suiteNomLien[0] != suiteNomLien[k])
                        {
-                             if(vieuxsus ==false)
+                             if(secondSeparateurVu ==false)
                              {
-                             tampon2 += kek[k];
+                             chiffresPremierNoeud += suiteNomLien[k];
                              }
                              else
                              {
-                             tampon3 +=kek[k];
+                             chiffresSecondNoeud +=suiteNomLien[k];
                              // Parsed on each character after the second separator; the
                              // neighbour is added on the first one only.
-                             tampon1 = int.Parse(tampon2);
-                                          if(tampon1 !=  indexduboutonmisajour && tampon3.Length == 1)
+                             indexNoeudLie = int.Parse(chiffresPremierNoeud);
+                                          if(indexNoeudLie !=  indexduboutonmisajour && chiffresSecondNoeud.Length == 1)
                                           {
-                                                    listeintneigh.Add(tampon1);
+                                                    listeintneigh.Add(indexNoeudLie);
 
                                            }
                              }
@@ -133,23 +131,23 @@ public class WMG_RandomGraph : MonoBehaviour
                         }
                         else
                         {
-                        vieuxsus =true;
+                        secondSeparateurVu =true;
                         }
                         }
                         // The final index is taken from the digits after the second separator; the
                         // linked node that is not this one is recorded as a neighbour.
-                        tampon1 = int.Parse(tampon3);
-                                if(tampon1 !=  indexduboutonmisajour)
+                        indexNoeudLie = int.Parse(chiffresSecondNoeud);
+                                if(indexNoeudLie !=  indexduboutonmisajour)
                                 {
-                                         listeintneigh.Add(tampon1);
+                                         listeintneigh.Add(indexNoeudLie);
 
                                           }
              }
 
             liste[indexduboutonmisajour].GetComponent<Image>().preserveAspect = true;
 
-        float szffff= Screen.height / 5;
-        liste[indexduboutonmisajour].GetComponent<RectTransform>().sizeDelta = new Vector2(szffff,szffff);
+        float tailleBouton= Screen.height / 5;
+        liste[indexduboutonmisajour].GetComponent<RectTransform>().sizeDelta = new Vector2(tailleBouton,tailleBouton);
 
         // Node 0 keeps its normal colour as the starting bead; the others start greyed.
         if(indexduboutonmisajour!=0)
@@ -157,7 +155,7 @@ public class WMG_RandomGraph : MonoBehaviour
             liste[indexduboutonmisajour].GetComponent<Image>().color = new Color32(50, 50, 50, 255);
         }
 
-                liste[indexduboutonmisajour].GetComponent<gameMenuPerleScript>().setupPerle(nomcomp , empytBulleChiffre,rraaa,ctrlnode1liens,listeintneigh,level1,upgrade);
+                liste[indexduboutonmisajour].GetComponent<gameMenuPerleScript>().setupPerle(nomcomp , empytBulleChiffre,nomcomp,ctrlnode1liens,listeintneigh,level1,upgrade);
 
 
 
@@ -176,21 +174,21 @@ public class WMG_RandomGraph : MonoBehaviour
         {
         if(modePanelChoixLevel)
         {
-          int indexxxxx=0;
+          int indexEtoile=0;
         // Capped at 6: stars are keyed etoile0 to etoile5.
         if(levelactuelDuJoueur>6)
         {
             levelactuelDuJoueur=6;
         }
 
-        for(indexxxxx = 0 ; indexxxxx<levelactuelDuJoueur ; indexxxxx++)
+        for(indexEtoile = 0 ; indexEtoile<levelactuelDuJoueur ; indexEtoile++)
         {
-            dicoDesPerlesByString["etoile"+indexxxxx].perleBought();
+            dicoDesPerlesByString["etoile"+indexEtoile].perleBought();
         }
         // The star right after the bought ones becomes reachable, unless all 6 are bought.
-        if(indexxxxx<6)
+        if(indexEtoile<6)
         {
-        dicoDesPerlesByString["etoile"+indexxxxx].updatePerleDevientAtteignable(levelactuelDuJoueur);
+        dicoDesPerlesByString["etoile"+indexEtoile].updatePerleDevientAtteignable(levelactuelDuJoueur);
         }
         }
         else
@@ -237,7 +235,7 @@ public class WMG_RandomGraph : MonoBehaviour
     /// Must run before LaunchStart: it creates the dictionaries and nodes. The link and padding
     /// sizes scale with screen height.
     /// </summary>
-    public void setupliste(int unnb,int minnumbneigbhoornumb = 4,int maxnumbneigbhoornumb = 5,int maxanglerange = 360)
+    public void setupliste(int nbNoeuds,int minnumbneigbhoornumb = 4,int maxnumbneigbhoornumb = 5,int maxanglerange = 360)
     {
       dicoDesPerlesByString = new Dictionary<string, gameMenuPerleScript>();
       dicoDesPerlesByNumber = new Dictionary<int, gameMenuPerleScript>();
@@ -252,7 +250,7 @@ public class WMG_RandomGraph : MonoBehaviour
        randomGraph1.maxRandomLinkLength = Screen.height / 2.5f;
        randomGraph1.noNodeIntersectionRadiusPadding = Screen.height / 6.5f;
 
-       randomGraph1.numNodes = unnb;
+       randomGraph1.numNodes = nbNoeuds;
 
        GameObject go;
        go = Instantiate(emptyGraphPrefab);
@@ -260,7 +258,7 @@ public class WMG_RandomGraph : MonoBehaviour
         go.transform.SetParent(panel.transform, false);
         graphrandom = go.GetComponent<WMG_Random_Graph>();
 
-        graphrandom.numNodes = unnb;
+        graphrandom.numNodes = nbNoeuds;
 
         liste = graphrandom.NodesParent.ToArray();
 
@@ -275,12 +273,12 @@ public class WMG_RandomGraph : MonoBehaviour
      public void perleBought(string nom,int level)
      {
          // Buying returns the numbers of neighbour beads, which then become reachable.
-         List<int> inttt =  dicoDesPerlesByString[nom+level.ToString()].perleBought();
+         List<int> numerosVoisins =  dicoDesPerlesByString[nom+level.ToString()].perleBought();
 
 
-         for(int i = 0;i<inttt.Count;i++)
+         for(int i = 0;i<numerosVoisins.Count;i++)
          {
-         dicoDesPerlesByNumber[inttt[i]].updatePerleDevientAtteignable(PointsPlayerGestion.instance.pointsPlayer);
+         dicoDesPerlesByNumber[numerosVoisins[i]].updatePerleDevientAtteignable(PointsPlayerGestion.instance.pointsPlayer);
          }
 
          updatePerles();
