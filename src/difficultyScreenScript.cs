@@ -60,7 +60,7 @@ public class difficultyScreenScript : MonoBehaviour
 	public GameObject[] gameobjectADisparaitre ;
 	
 	public Transform tutoprefab ;
-	private Transform myNewSmoke ;
+	private Transform tutoInstancie ;
 
     // Use this for initialization
 	
@@ -99,13 +99,13 @@ public class difficultyScreenScript : MonoBehaviour
 		// Must be filled before any click asks for the country of the day.
 		setTableauCountries ();
 		
-		int l = PlayerPrefs.GetInt ("l");
+		int levelMaxDebloque = PlayerPrefs.GetInt ("l");
 		
-		int h = PlayerPrefs.GetInt ("h");
+		int dernierLevelJoue = PlayerPrefs.GetInt ("h");
 		
 		// An "h" of 99 or more means the last run was in free mode or the daily challenge, so the
 		// screen opens on the mode list.
-		if (h >= 99)
+		if (dernierLevelJoue >= 99)
 		{
 			modelibrechoisi = true ;
 		}
@@ -117,7 +117,7 @@ public class difficultyScreenScript : MonoBehaviour
 		// any wording is looked up.
 		langageGestionScript.langage = difficultyScreenScript.langage;
 		
-		wmg_random_script.setupModeChoixLevel (l, this);
+		wmg_random_script.setupModeChoixLevel (levelMaxDebloque, this);
 		
 		
 		if (modelibrechoisi)
@@ -271,7 +271,7 @@ public class difficultyScreenScript : MonoBehaviour
 		
         panelTexteInfo.anchorMax = new Vector2 (0.75f, 1f);
 				
-		int l = PlayerPrefs.GetInt ("l");
+		int levelMaxDebloque = PlayerPrefs.GetInt ("l");
 		
 		buybuttongameobj.SetActive (true);
 		
@@ -329,8 +329,6 @@ public class difficultyScreenScript : MonoBehaviour
 					uneDifficulteClasseScript.defidaily = true ;
 					
 					difficultyScreenScript.levelChoisi = 100;
-					
-					string dta = System.DateTime.UtcNow.ToString () ; 
 					
 					System.DateTime laDateaujourdhui = System.DateTime.UtcNow ;
 					
@@ -430,8 +428,6 @@ public class difficultyScreenScript : MonoBehaviour
 					
 					difficultyScreenScript.levelChoisi = 100;
 					
-					string dta = System.DateTime.UtcNow.ToString () ; 
-					
 					System.DateTime laDateaujourdhui = System.DateTime.UtcNow ;
 					
 					titreDescription.text = "Daily task";
@@ -482,7 +478,7 @@ public class difficultyScreenScript : MonoBehaviour
 		
 		// The score and the GO button show only for unlocked indexes. In free mode the index is 0
 		// or 1, and it still passes this test against "l".
-		if (index <= l)
+		if (index <= levelMaxDebloque)
 		{
 		
 			int scoreSurLevel = PlayerPrefs.GetInt("l" + index.ToString());
@@ -551,7 +547,7 @@ public class difficultyScreenScript : MonoBehaviour
 	/// </summary>
 	public void clickedBoutonGo ()
 	{	
-		int l = PlayerPrefs.GetInt ("l");
+		int levelMaxDebloque = PlayerPrefs.GetInt ("l");
 
 		// When levelChoisi is 99 or more, it was set by a free-mode star and is kept as it is.
 		if (difficultyScreenScript.levelChoisi < 99)
@@ -567,7 +563,7 @@ public class difficultyScreenScript : MonoBehaviour
 		
 		
 		
-			if (difficultyScreenScript.levelChoisi <= l)
+			if (difficultyScreenScript.levelChoisi <= levelMaxDebloque)
 			{ //si on a le droit de jouer ce level on met le bon index dans le prochain pour que le jeu soit au bon difficulty level
 				
 				// Stores the level being played. Page_Unlocks_Script reads it afterwards to unlock
@@ -639,9 +635,9 @@ public class difficultyScreenScript : MonoBehaviour
 
         // The tutorial prefab needs a tutoScript component. Otherwise GetComponent returns null
         // and the next line throws.
-        myNewSmoke = Instantiate (tutoprefab, position, Quaternion.identity) as Transform;
+        tutoInstancie = Instantiate (tutoprefab, position, Quaternion.identity) as Transform;
 		
-		myNewSmoke.GetComponent<tutoScript> ().tutolaunchedbeforelevel0 (this);
+		tutoInstancie.GetComponent<tutoScript> ().tutolaunchedbeforelevel0 (this);
 	}
 	
 	public void launchLevelAfterTuto ()
@@ -651,8 +647,8 @@ public class difficultyScreenScript : MonoBehaviour
 			gameobjectADisparaitre[i].SetActive (true);
 		}
 		
-		// Requires placetutoIci to have run first; otherwise myNewSmoke is null.
-		Destroy (myNewSmoke.gameObject);
+		// Requires placetutoIci to have run first; otherwise tutoInstancie is null.
+		Destroy (tutoInstancie.gameObject);
 		
 		loadingScreen.SetActive (true);
 		
