@@ -49,6 +49,4 @@ public class TypeGreenScript : TypeRessourceEnergetique {
         costOfOneDevice += (int)Mathf.Floor(costOfOneDevice * 0.5f);
     }
 
-    static Dictionary<string, int> gg;
-
 }
