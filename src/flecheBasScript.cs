@@ -14,16 +14,16 @@ public class flecheBasScript : MonoBehaviour {
 
 
 	Vector2 viewportPoint;
-	Vector2 pozs;
+	Vector2 positionCible;
 	RectTransform CanvasRect;
 
 	public RectTransform rectTransformFlcheBas;
 
 	bool onair=false;
 
-	public void setup(Vector2 viewportPoint1, Vector2 pozs1, RectTransform CanvasRect1){
+	public void setup(Vector2 viewportPoint1, Vector2 positionCible1, RectTransform CanvasRect1){
 		viewportPoint=viewportPoint1;
-		pozs=pozs1;
+		positionCible=positionCible1;
 		CanvasRect=CanvasRect1;
 
 		startTime=Time.time;
@@ -37,7 +37,7 @@ public class flecheBasScript : MonoBehaviour {
 		if(onair){
 		
 			// This is recomputed every frame, so the arrow follows the target as the camera moves.
-			viewportPoint = Camera.main.WorldToViewportPoint(pozs);
+			viewportPoint = Camera.main.WorldToViewportPoint(positionCible);
 
 		 	// Find lerp progress as value between 0 and 1, 
 		 	currentLerpTime=Time.time-startTime;
