@@ -14,9 +14,9 @@ public class Ranking_BoutonCountry : MonoBehaviour{
 	/// <summary>
 	/// Wealth gets a "B$" suffix. The other values are shown as given.
 	/// </summary>
-	public void fillTexte(string untexte,string richesse,string nbVillesBlances,string nbVillesViolettes,string nbVillesVertes,string nbVillesGrises){
+	public void fillTexte(string nomPays,string richesse,string nbVillesBlances,string nbVillesViolettes,string nbVillesVertes,string nbVillesGrises){
 		
-		nomCOuntry.text=untexte;
+		nomCOuntry.text=nomPays;
 		wealthCountry.text=richesse+"B$";
 		whitecities.text=nbVillesBlances;
 		greencities.text=nbVillesVertes;
