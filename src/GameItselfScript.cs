@@ -51,7 +51,7 @@ public class GameItselfScript : MonoBehaviour
         if (firstAwake)
         {
             FirstObjectifReached = false;
-            coroutine = WaitAndPrint2(dureeTour);
+            coroutine = unTourDeJeu(dureeTour);
             listePaysEnGuerre = new List<countryClass>();
             PauseGameGestion.instance.forcePlay();
             PanelInfosScript.instance.infoSliderEnContinue();
@@ -98,18 +98,18 @@ public class GameItselfScript : MonoBehaviour
     /// Free mode pick: records the clicked country as the tracked one, then resumes unless the game
     /// was paused beforehand.
     /// </summary>
-    public void paysClickedDansLeCadreDeLaSelectionPaysFreeMode(string nomPays33, countryClass unpaysCountryclass)
+    public void paysClickedDansLeCadreDeLaSelectionPaysFreeMode(string nomPays, countryClass unpaysCountryclass)
     {
         Debug.Log("paysClickedDansLeCadreDeLaSelectionPaysFreeMode");
-        uneDifficulteClasseScript.payschoisi = nomPays33;
+        uneDifficulteClasseScript.payschoisi = nomPays;
        
 
-        nomDuPaysATraquer = nomPays33;
+        nomDuPaysATraquer = nomPays;
         countryQUiDoitGagner = unpaysCountryclass;
         AgenceNotationScript.forceChangePaysATraquer(unpaysCountryclass);
 
         PauseGameGestion.instance.forcedPlayIfGameWasntPausedBeforeThenStayPaused();
-        PanelInfosScript.instance.openPanel(canvasPageGame, 108, false, nomPays33, false);
+        PanelInfosScript.instance.openPanel(canvasPageGame, 108, false, nomPays, false);
         
     }
 
@@ -215,10 +215,10 @@ public class GameItselfScript : MonoBehaviour
 
     public RectTransform canvasOfMine;
     public Camera cam;
-    private Transform myNewSmoke;
+    private Transform nouveauPictoPenalite;
     private Vector2 viewportPoint;
     private bool uneflecheEnPlace;
-    private Vector2 pozs;
+    private Vector2 positionMonde;
     private int indexPaysClignotant = 999;
     private float taillecamera = 1;
 
@@ -237,7 +237,7 @@ public class GameItselfScript : MonoBehaviour
     /// One turn: waits dureeTour seconds, then advances unless paused. Clearing coroutineIsRunning
     /// at the end lets Update start the next turn.
     /// </summary>
-    IEnumerator WaitAndPrint2(float waitTime)
+    IEnumerator unTourDeJeu(float waitTime)
     {
         coroutineIsRunning = true;
         yield return new WaitForSeconds(waitTime);
@@ -299,7 +299,7 @@ public class GameItselfScript : MonoBehaviour
         // Starts a new turn whenever none is flagged as running.
         if (!coroutineIsRunning)
         {
-            coroutine = WaitAndPrint2(dureeTour);
+            coroutine = unTourDeJeu(dureeTour);
             StartCoroutine(coroutine);
         }
         else
@@ -490,11 +490,11 @@ public class GameItselfScript : MonoBehaviour
     /// <summary>
     /// Only one country blinks at a time; the previous one is stopped first.
     /// </summary>
-    public void placeFleche(int indexpays1)
+    public void placeFleche(int indexPays)
     {
         destroyFlechePls();
 
-        indexPaysClignotant = indexpays1;
+        indexPaysClignotant = indexPays;
         WorldClass.instance.tousLesPays[indexPaysClignotant].startClignotageBlanc();
 
         uneflecheEnPlace = true;
@@ -512,22 +512,22 @@ public class GameItselfScript : MonoBehaviour
         float xvalue = (coordVilleDisparue.x /100)+ leMondeWhereToInstantiateTrans.position.x;
         float yvalue = (coordVilleDisparue.y /100)+ leMondeWhereToInstantiateTrans.position.y;
 
-        pozs = new Vector2(xvalue, yvalue);
+        positionMonde = new Vector2(xvalue, yvalue);
 
-        viewportPoint = Camera.main.WorldToViewportPoint((Vector3)pozs);
+        viewportPoint = Camera.main.WorldToViewportPoint((Vector3)positionMonde);
 
         // Viewport to canvas pixels centred on the middle: on a 1920-wide canvas, viewport x 0.75
         // gives 480 and x 0.5 gives 0.
         Vector2 screenposition = new Vector2((viewportPoint.x * canvasOfMine.sizeDelta.x) - (canvasOfMine.sizeDelta.x * 0.5f), (viewportPoint.y * canvasOfMine.sizeDelta.y) - (canvasOfMine.sizeDelta.y * 0.5f));
 
-        myNewSmoke = Instantiate(pictoPenalite, (Vector3)screenposition, Quaternion.identity) as Transform;
-        myNewSmoke.SetParent(panel_Above_World.transform);
+        nouveauPictoPenalite = Instantiate(pictoPenalite, (Vector3)screenposition, Quaternion.identity) as Transform;
+        nouveauPictoPenalite.SetParent(panel_Above_World.transform);
 
-        myNewSmoke.GetComponent<RectTransform>().anchoredPosition = screenposition;
+        nouveauPictoPenalite.GetComponent<RectTransform>().anchoredPosition = screenposition;
 
         unetaille = Mathf.CeilToInt(unetaille / taillecamera);
 
-        myNewSmoke.GetComponent<prefabPenaliteScript>().setup(pozs, canvasOfMine, uneCouleur, unetaille);
+        nouveauPictoPenalite.GetComponent<prefabPenaliteScript>().setup(positionMonde, canvasOfMine, uneCouleur, unetaille);
 
 
         uneflecheEnPlace = true;
@@ -543,14 +543,14 @@ public class GameItselfScript : MonoBehaviour
         {
             Destroy(objectnounours);
         }
-        Vector2 thevectorOz = new Vector2(710, 1010);
+        Vector2 pointNounoursSurCarte = new Vector2(710, 1010);
 
-        float xvalue = (thevectorOz.x / 100) + leMondeWhereToInstantiateTrans.position.x;
-        float yvalue = (thevectorOz.y / 100) + leMondeWhereToInstantiateTrans.position.y;
+        float xvalue = (pointNounoursSurCarte.x / 100) + leMondeWhereToInstantiateTrans.position.x;
+        float yvalue = (pointNounoursSurCarte.y / 100) + leMondeWhereToInstantiateTrans.position.y;
 
-        pozs = new Vector2(xvalue, yvalue);
+        positionMonde = new Vector2(xvalue, yvalue);
 
-        viewportPoint = Camera.main.WorldToViewportPoint((Vector3)pozs);
+        viewportPoint = Camera.main.WorldToViewportPoint((Vector3)positionMonde);
 
         Vector2 screenposition = new Vector2((viewportPoint.x * canvasOfMine.sizeDelta.x) - (canvasOfMine.sizeDelta.x * 0.5f), (viewportPoint.y * canvasOfMine.sizeDelta.y) - (canvasOfMine.sizeDelta.y * 0.5f));
 
@@ -566,14 +566,14 @@ public class GameItselfScript : MonoBehaviour
     }
     void replacenounourse()
     {
-        Vector2 thevectorOz = new Vector2(710, 1010);
+        Vector2 pointNounoursSurCarte = new Vector2(710, 1010);
 
-        float xvalue = (thevectorOz.x / 100) + leMondeWhereToInstantiateTrans.position.x;
-        float yvalue = (thevectorOz.y / 100) + leMondeWhereToInstantiateTrans.position.y;
+        float xvalue = (pointNounoursSurCarte.x / 100) + leMondeWhereToInstantiateTrans.position.x;
+        float yvalue = (pointNounoursSurCarte.y / 100) + leMondeWhereToInstantiateTrans.position.y;
 
-        pozs = new Vector2(xvalue, yvalue);
+        positionMonde = new Vector2(xvalue, yvalue);
 
-        viewportPoint = Camera.main.WorldToViewportPoint((Vector3)pozs);
+        viewportPoint = Camera.main.WorldToViewportPoint((Vector3)positionMonde);
 
         Vector2 screenposition = new Vector2((viewportPoint.x * canvasOfMine.sizeDelta.x) - (canvasOfMine.sizeDelta.x * 0.5f), (viewportPoint.y * canvasOfMine.sizeDelta.y) - (canvasOfMine.sizeDelta.y * 0.5f));
 
@@ -589,9 +589,9 @@ public class GameItselfScript : MonoBehaviour
     /// </summary>
     public void enabledthat()
     {
-        float rakdonm = UnityEngine.Random.Range(0f, 1f);
+        float tirage = UnityEngine.Random.Range(0f, 1f);
 
-        if (rakdonm>0.9f)
+        if (tirage>0.9f)
         {
             placenounourseBanquise();
         }
