@@ -77,9 +77,8 @@ public class PanelInfosScript : MonoBehaviour
         bool showbuttonhighscore = false)
     {
         PauseGameGestion.instance.forcedPause();
-        Vector2 pozs = new Vector2(0, 0);
         panelInfosGameObjectInstanciated = (GameObject)Instantiate(panelInfosGameObject,
-            pozs, Quaternion.identity);
+            new Vector2(0, 0), Quaternion.identity);
 
 
         panelInfosGameObjectInstanciated.transform.SetParent(canvasPage.transform, false);
@@ -213,49 +212,49 @@ public class PanelInfosScript : MonoBehaviour
             compteur--;
 
             int RandomintPaysQuionVaChecker = UnityEngine.Random.Range(0, WorldClass.instance.tousLesPays.Length);
-            List<RessourceDecouverteTemporairement> lesNouvGZlListe = WorldClass.instance.tousLesPays[RandomintPaysQuionVaChecker].searchNouvellesRessources();
+            List<RessourceDecouverteTemporairement> lesNouvellesRessources = WorldClass.instance.tousLesPays[RandomintPaysQuionVaChecker].searchNouvellesRessources();
 
-            if (lesNouvGZlListe.Count > 0)
+            if (lesNouvellesRessources.Count > 0)
             {
                 if (PointsPlayerGestion.instance.pointsPlayer >= canvasCountryScreenScript.returnCoutActivationResource(WorldClass.instance.tousLesPays[RandomintPaysQuionVaChecker].rank, WorldClass.instance.tousLesPays[RandomintPaysQuionVaChecker].nbVillesMax, WorldClass.instance.tousLesPays[RandomintPaysQuionVaChecker].returnWealthCountry()) && !WorldClass.instance.tousLesPays[RandomintPaysQuionVaChecker].EnGuerre && !WorldClass.instance.tousLesPays[RandomintPaysQuionVaChecker].paysClignoteBlanc)
                 {
 
-                    int RandomRessourceAAfficher = UnityEngine.Random.Range(0, lesNouvGZlListe.Count);
+                    int RandomRessourceAAfficher = UnityEngine.Random.Range(0, lesNouvellesRessources.Count);
 
                     if ("French" == langageGestionScript.langage)
                     {
-                        simpleTexteEnAttente = TypeRessourceEnergetique.returnTexteDansBonLangageSelonType(lesNouvGZlListe[RandomRessourceAAfficher].nomTypeRessourceDeBase, false, false) + " trouvé";
+                        simpleTexteEnAttente = TypeRessourceEnergetique.returnTexteDansBonLangageSelonType(lesNouvellesRessources[RandomRessourceAAfficher].nomTypeRessourceDeBase, false, false) + " trouvé";
                         string simplecaracterepays = " en ";
 
-                        string nompaysactempt = WorldClass.instance.tousLesPays[RandomintPaysQuionVaChecker].Name;
+                        string nomPays = WorldClass.instance.tousLesPays[RandomintPaysQuionVaChecker].Name;
                         // French preposition: a name ending in "e" takes " en " and any other
                         // takes " au ". For example "Chine" gives " en " and "Brésil" gives " au
                         // ". The lists below run later, so they override this rule.
-                        if (nompaysactempt[(nompaysactempt.Length - 1)].ToString() != "e")
+                        if (nomPays[(nomPays.Length - 1)].ToString() != "e")
                         {
                             simplecaracterepays = " au ";
                         }
 
-                        if (nompaysactempt == "Belize" || nompaysactempt == "Suriname" || nompaysactempt == "Mozambique" || nompaysactempt == "Zimbabwe" || nompaysactempt == "Cambodge")
+                        if (nomPays == "Belize" || nomPays == "Suriname" || nomPays == "Mozambique" || nomPays == "Zimbabwe" || nomPays == "Cambodge")
                         {
                             simplecaracterepays = " au ";
                         }
 
 
-                        if (nompaysactempt == "Cuba" ||
-                            nompaysactempt == "Djibouti" ||
-                            nompaysactempt == "Grenade" ||
-                            nompaysactempt == "Haïti" ||
-                            nompaysactempt == "Madagascar" ||
-                            nompaysactempt == "Oman" ||
-                            nompaysactempt == "Panama" ||
-                            nompaysactempt == "Porto Rico" ||
-                            nompaysactempt == "Taïwan")
+                        if (nomPays == "Cuba" ||
+                            nomPays == "Djibouti" ||
+                            nomPays == "Grenade" ||
+                            nomPays == "Haïti" ||
+                            nomPays == "Madagascar" ||
+                            nomPays == "Oman" ||
+                            nomPays == "Panama" ||
+                            nomPays == "Porto Rico" ||
+                            nomPays == "Taïwan")
                         {
                             simplecaracterepays = " à ";
                         }
 
-                        if (nompaysactempt == "États Unis d'Amérique" || nompaysactempt == "Philippines")
+                        if (nomPays == "États Unis d'Amérique" || nomPays == "Philippines")
                         {
                             simplecaracterepays = " aux ";
                         }
@@ -267,16 +266,16 @@ public class PanelInfosScript : MonoBehaviour
                     else
                     {
                         simpleTexteEnAttente = TypeRessourceEnergetique.returnTexteDansBonLangageSelonType
-                            (lesNouvGZlListe[RandomRessourceAAfficher].nomTypeRessourceDeBase, false, false) + " found in " + WorldClass.instance.tousLesPays[RandomintPaysQuionVaChecker].Name;
+                            (lesNouvellesRessources[RandomRessourceAAfficher].nomTypeRessourceDeBase, false, false) + " found in " + WorldClass.instance.tousLesPays[RandomintPaysQuionVaChecker].Name;
                     }
 
                     // Subscribes each time a resource is promoted. The handler unsubscribes itself
                     // when it fires.
                     canvasCountryScreenScript.ressourceDontCestLaPromotionAEteAcheteeIci += ressourceDontCestLaPromotionAEteAcheteeFonction;
 
-                    nomUniQueDeLaRessourcePromotionnee = lesNouvGZlListe[RandomRessourceAAfficher].retourneNomUniqueDeLaSource();
+                    nomUniQueDeLaRessourcePromotionnee = lesNouvellesRessources[RandomRessourceAAfficher].retourneNomUniqueDeLaSource();
 
-                    nomressourceDOntLePanelInfo_Fait_LaPub = lesNouvGZlListe[RandomRessourceAAfficher].retourneNomUniqueDeLaSource();
+                    nomressourceDOntLePanelInfo_Fait_LaPub = lesNouvellesRessources[RandomRessourceAAfficher].retourneNomUniqueDeLaSource();
 
 
                     indexDuPaysToFleche = RandomintPaysQuionVaChecker;
