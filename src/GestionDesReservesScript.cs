@@ -41,7 +41,6 @@ public bool updatingNiveauReservePauseConsommation;
 public GameObject panelDuBas;
 
  int rankActuel = 1;
- countryClass sort;
  public GameObject courbe;
  public rankingGestionScript RankingsGestionScript;
  public WMG_CourbeResources wmg_courbeScript;
@@ -72,14 +71,13 @@ public void activeConsommationReservesFossiles ()
 	string precedentRankEtapeChecking=string.Empty;
 	// When the rank check leaves the same country at two consecutive ranks, the earlier entry is
 	// used instead, so one country is not handled twice in a row.
-	for (int iank=0; iank<WorldClass.instance.dicoCountriesByRank.Count; iank++) 
+	for (int iRank=0; iRank<WorldClass.instance.dicoCountriesByRank.Count; iRank++) 
 	{
-		int indox=iank;
-		AgenceNotationScript.testifCountryAisWealthierThanCountryBUnderneath(WorldClass.instance.dicoCountriesByRank[indox]);
-		countryClass actualTimeCountry = WorldClass.instance.dicoCountriesByRank[indox];
+		AgenceNotationScript.testifCountryAisWealthierThanCountryBUnderneath(WorldClass.instance.dicoCountriesByRank[iRank]);
+		countryClass actualTimeCountry = WorldClass.instance.dicoCountriesByRank[iRank];
 		if(precedentRankEtapeChecking == actualTimeCountry.Name)
 		{
-			actualTimeCountry = WorldClass.instance.dicoCountriesByRank[indox-1];
+			actualTimeCountry = WorldClass.instance.dicoCountriesByRank[iRank-1];
 		}
 		
 
@@ -205,7 +203,7 @@ WorldClass.instance.coalConsumptionCalculFini(reservesCOALDisponiblesCetteAnneeW
 WorldClass.instance.worldGDPCalculFini(PeindreSurMAP_Script.instance.nbTotalDeVillesActuellementAllumees,
 											PeindreSurMAP_Script.instance.nbTotalVillesAllumeesParCouleur[0]);
 
-		bool bolJoueurAGaganne = PeindreSurMAP_Script.instance.checkIfJoueurAGagned();
+		PeindreSurMAP_Script.instance.checkIfJoueurAGagned();
 
 rankActuel = 1;
 
@@ -306,12 +304,12 @@ public void shareFossileDispoBetweenCountriesAlongTheirWealth(countryClass premi
 
 		
 
-		int paysX2 = consideredPays.gestionEclairageVillesDuPays.ToutesEnergiesReadyLaunchPeintureOnMap();
+		int nbVillesBlanchesSansPlace = consideredPays.gestionEclairageVillesDuPays.ToutesEnergiesReadyLaunchPeintureOnMap();
 		// Cities that could not be lit are added to both the running total and this turn's tally,
 		// and are taken off the amount used.
-		consideredPays.souvenirDesVillesBlanchesQuiNontPasPuSeclairer += paysX2;
-		consideredPays.souvenirDesVillesBlanchesQuiNontPasPuSeclairerThisTurn += paysX2;
-		transitionEntreReserveAtribueEtChanceDeBaser1ou2 -= (paysX2);
+		consideredPays.souvenirDesVillesBlanchesQuiNontPasPuSeclairer += nbVillesBlanchesSansPlace;
+		consideredPays.souvenirDesVillesBlanchesQuiNontPasPuSeclairerThisTurn += nbVillesBlanchesSansPlace;
+		transitionEntreReserveAtribueEtChanceDeBaser1ou2 -= (nbVillesBlanchesSansPlace);
 		// The energy this country actually used is removed from the pool, so lower-ranked
 		// countries share what remains.
 		reservesFOSSILESDisponiblesCetteAnneeWORLDXIntensitesARepartir -= transitionEntreReserveAtribueEtChanceDeBaser1ou2;
