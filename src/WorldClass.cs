@@ -85,20 +85,19 @@ public class WorldClass : MonoBehaviour {
         // r goes to index r-1, which is also its dictionary key; an index with no matching rank
         // stays null.
         dicoCountriesByRank = new Dictionary<int, countryClass>();
-        int numbrs = (tousLesPayss.Length -2);
-		tousLesPays = new countryClass[numbrs];
+        int nbPays = (tousLesPayss.Length -2);
+		tousLesPays = new countryClass[nbPays];
 
-		for (int i = 0; i < numbrs; i++) 
+		for (int i = 0; i < nbPays; i++) 
 		{
-			int j = i;
 			for (int k = 0; k < tousLesPayss.Length; k++) 
 			{
 				if(tousLesPayss [k].Name != "Neverland" && tousLesPayss [k].Name != "Mysterious Island")
 				{
-					if (tousLesPayss [k].rank - 1 == j) 
+					if (tousLesPayss [k].rank - 1 == i) 
 					{
-						tousLesPays [j] = tousLesPayss [k];
-						dicoCountriesByRank.Add(j,tousLesPays [j]);
+						tousLesPays [i] = tousLesPayss [k];
+						dicoCountriesByRank.Add(i,tousLesPays [i]);
 						break;
 					}
 				}
