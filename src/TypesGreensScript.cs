@@ -28,31 +28,31 @@ public class TypesGreensScript
     /// upgrade it and recompute each country's device cap, which assumes the device was added to
     /// each country on the first call.
     /// </summary>
-    public void updateTechnoDecouverte(string unIndex)
+    public void updateTechnoDecouverte(string nomTechno)
     {
-        if (!ListeTechnos[unIndex].decouvert)
+        if (!ListeTechnos[nomTechno].decouvert)
         {
-            ListeTechnos[unIndex].decouvert = true;
+            ListeTechnos[nomTechno].decouvert = true;
             AtLeastOneTechnoDiscovered = true;
             // Each key is added only once, because this branch runs only while decouvert is false.
-            listeDesTechnosDecouvertes.Add(unIndex);
+            listeDesTechnosDecouvertes.Add(nomTechno);
 
             for ( int i = 0; i < WorldClass.instance.tousLesPays.Length; i++ )
             {
-                WorldClass.instance.tousLesPays[i].addDeviceBecauseNewTechnoGreenHasBeenUnlocked( ListeTechnos[unIndex] );
+                WorldClass.instance.tousLesPays[i].addDeviceBecauseNewTechnoGreenHasBeenUnlocked( ListeTechnos[nomTechno] );
             }
         }
         else
         {
-            ListeTechnos[unIndex].upgradeTech();
+            ListeTechnos[nomTechno].upgradeTech();
             for ( int i = 0; i < WorldClass.instance.tousLesPays.Length; i++ )
             {
-                WorldClass.instance.tousLesPays[i].DicoDesDevicesPossiblesOfThisCountry[unIndex].recalculnbMaxDeCeDevicePourCePays();
+                WorldClass.instance.tousLesPays[i].DicoDesDevicesPossiblesOfThisCountry[nomTechno].recalculnbMaxDeCeDevicePourCePays();
             }
         }
         
         // Runs on both branches, so the level counts the discovery plus each upgrade.
-        ListeTechnos[unIndex].updatelevel();
+        ListeTechnos[nomTechno].updatelevel();
     }
 
     public void checkDisponibility( countryClass unPays, int unIndexDeTechno )
