@@ -29,11 +29,11 @@ public class compteurEnergieHeader : MonoBehaviour {
         placement(panneauVertTransform, 0,anchorMaxvert);
         // Each segment starts at the previous one's anchorMax.x, so green must be placed before
         // nuclear, and nuclear before fossil.
-        float anchorMinnucleaire = panneauVertTransform.anchorMax.x + valnucleaire / 10000;
-        placement(panneauNucleaireTransform, panneauVertTransform.anchorMax.x, anchorMinnucleaire);
+        float anchorMaxnucleaire = panneauVertTransform.anchorMax.x + valnucleaire / 10000;
+        placement(panneauNucleaireTransform, panneauVertTransform.anchorMax.x, anchorMaxnucleaire);
 
-        float anchorMinfossile = panneauNucleaireTransform.anchorMax.x + valfossile / 10000;
-        placement(panneauFossileTransform, panneauNucleaireTransform.anchorMax.x, anchorMinfossile);
+        float anchorMaxfossile = panneauNucleaireTransform.anchorMax.x + valfossile / 10000;
+        placement(panneauFossileTransform, panneauNucleaireTransform.anchorMax.x, anchorMaxfossile);
     }
 
     /// <summary>
