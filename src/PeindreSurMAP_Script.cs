@@ -99,33 +99,31 @@ public class PeindreSurMAP_Script : MonoBehaviour {
 		for(int _indexCurrenttableau=0;_indexCurrenttableau<tableauIndexCouleur_NbDeVilleAAPparaitreOUDisparaitre_0OU1Apparition.Length;_indexCurrenttableau++){
 
 
-			int index=tableauIndexCouleur_NbDeVilleAAPparaitreOUDisparaitre_0OU1Apparition[_indexCurrenttableau][0];
+			int nbDeVilles=tableauIndexCouleur_NbDeVilleAAPparaitreOUDisparaitre_0OU1Apparition[_indexCurrenttableau][0];
 			int OUI_ou_NON_apparition=tableauIndexCouleur_NbDeVilleAAPparaitreOUDisparaitre_0OU1Apparition[_indexCurrenttableau][1];
 			Color32 uneCouleur=paysparsed.gestionEclairageVillesDuPays.listeDesTroisTypesDeVillesDeCouleur[_indexCurrenttableau].uneCouleurDeVille;
 
 			// A count of 0 leaves this color untouched.
-			if(index>0){//si ce chiffre est 0 alors on ne fait rien pour cette couleur
+			if(nbDeVilles>0){//si ce chiffre est 0 alors on ne fait rien pour cette couleur
 				isThereAtLastOneChangeOnTheCitiesMap=true;
 				if(OUI_ou_NON_apparition==0){ //on fait aparaitre en fonction de la richesse du pays si pas deja trop de villes sont allumées
 					
-					int nbtotalvillesactueellementallumees=paysparsed.gestionEclairageVillesDuPays.nbTotalVillesAllumeesDansCePays+index;
+					int nbtotalvillesactueellementallumees=paysparsed.gestionEclairageVillesDuPays.nbTotalVillesAllumeesDansCePays+nbDeVilles;
 					// The request shrinks with the share of population still unlit. For example, a
 					// request of 4 with 75 of 100 lit gives ceil(4*25/100) = 1.
-					int nbCalculIci=(int)Mathf.Ceil(index*(((float)paysparsed.populationMax-(float)paysparsed.gestionEclairageVillesDuPays.nbTotalVillesAllumeesDansCePays)/paysparsed.populationMax));
-
-					index=nbCalculIci;
+					nbDeVilles=(int)Mathf.Ceil(nbDeVilles*(((float)paysparsed.populationMax-(float)paysparsed.gestionEclairageVillesDuPays.nbTotalVillesAllumeesDansCePays)/paysparsed.populationMax));
 
 					// The cap is tested on the unscaled request. With 98 of 100 lit and a request
 					// of 4, 102 is over 100, so only 2 are requested.
 					if(paysparsed.populationMax < nbtotalvillesactueellementallumees){
-						index=paysparsed.populationMax-paysparsed.gestionEclairageVillesDuPays.nbTotalVillesAllumeesDansCePays;
+						nbDeVilles=paysparsed.populationMax-paysparsed.gestionEclairageVillesDuPays.nbTotalVillesAllumeesDansCePays;
 					}
 
 					if(_indexCurrenttableau==0){
-						villesBlanchesPrevuesPourSAllumer+=index;
+						villesBlanchesPrevuesPourSAllumer+=nbDeVilles;
 					}
 
-					List<Vector2> listeDeUvContenantLesNouveauxPoints=apparition(index,uneCouleur,paysparsed,_indexCurrenttableau);//faire apparaitre les villes
+					List<Vector2> listeDeUvContenantLesNouveauxPoints=apparition(nbDeVilles,uneCouleur,paysparsed,_indexCurrenttableau);//faire apparaitre les villes
 					// Counters move by the cities actually painted, which can be fewer than
 					// requested.
 					nbtotalvillesSurTouteslescouleursAAPARAITRE+=listeDeUvContenantLesNouveauxPoints.Count;
@@ -139,20 +137,20 @@ public class PeindreSurMAP_Script : MonoBehaviour {
 					if(paysparsed.gestionEclairageVillesDuPays.listeDesTroisTypesDeVillesDeCouleur[_indexCurrenttableau].listeDesPoints.Count>0){
 
 						if(_indexCurrenttableau==0){
-							villesBlanchesPrevuesPourDisparaitre+=index;
+							villesBlanchesPrevuesPourDisparaitre+=nbDeVilles;
 						}
 
 
 
-						int randomVector=Random.Range(1,paysparsed.gestionEclairageVillesDuPays.listeDesTroisTypesDeVillesDeCouleur[_indexCurrenttableau].listeDesPoints.Count+1);
+						int indexPositionVille=Random.Range(1,paysparsed.gestionEclairageVillesDuPays.listeDesTroisTypesDeVillesDeCouleur[_indexCurrenttableau].listeDesPoints.Count+1);
 
-						randomVector-=1;
-						Vector2 positionVille=paysparsed.gestionEclairageVillesDuPays.listeDesTroisTypesDeVillesDeCouleur[_indexCurrenttableau].listeDesPoints[randomVector];
+						indexPositionVille-=1;
+						Vector2 positionVille=paysparsed.gestionEclairageVillesDuPays.listeDesTroisTypesDeVillesDeCouleur[_indexCurrenttableau].listeDesPoints[indexPositionVille];
 						if(_indexCurrenttableau==1){
-							GameItselfScript.instance.placePenalite(positionVille,uneCouleur,index);
+							GameItselfScript.instance.placePenalite(positionVille,uneCouleur,nbDeVilles);
 						}
 
-						List<int> listeDeUvContenantLesPointsADisparaitre=disparition(index,uneCouleur,paysparsed.gestionEclairageVillesDuPays.listeDesTroisTypesDeVillesDeCouleur[_indexCurrenttableau].listeDesPoints,paysparsed,_indexCurrenttableau);
+						List<int> listeDeUvContenantLesPointsADisparaitre=disparition(nbDeVilles,uneCouleur,paysparsed.gestionEclairageVillesDuPays.listeDesTroisTypesDeVillesDeCouleur[_indexCurrenttableau].listeDesPoints,paysparsed,_indexCurrenttableau);
 						
 						nbtotalvillesSurTouteslescouleursADISPARAITRE+=listeDeUvContenantLesPointsADisparaitre.Count;
 						nbTotalDeVillesActuellementAllumees-=listeDeUvContenantLesPointsADisparaitre.Count;
@@ -257,19 +255,18 @@ public class PeindreSurMAP_Script : MonoBehaviour {
 	/// city is drawn there yet and the country map color matches. The first 10 misses don't use up
 	/// a slot. After that, each miss uses one, so the loop runs at most requested + 10 times.
 	/// </summary>
-	public List<Vector2> apparition(int nbDeVilleAApparaitre2,Color32 uneCouleur,countryClass paysparsed,int indexCouleur){
+	public List<Vector2> apparition(int nbDeVilleAApparaitre,Color32 uneCouleur,countryClass paysparsed,int indexCouleur){
 
 
-		int nbDeVilleAApparaitre=nbDeVilleAApparaitre2;
 		
 		List<Vector2> arrayresultat=new List<Vector2>();
 
 		
-		int elevationprevue=0;
+		int nbVillesTentees=0;
 		int nbdeChecEffectue=0;
 		
-		while(elevationprevue<nbDeVilleAApparaitre){
-			elevationprevue+=1;
+		while(nbVillesTentees<nbDeVilleAApparaitre){
+			nbVillesTentees+=1;
 			int indexDePointDeReference=Random.Range(0,paysparsed.VillesCentralesCoordinates.Length);
 			pixelUV.x=paysparsed.VillesCentralesCoordinates[indexDePointDeReference].x;
 			pixelUV.y=paysparsed.VillesCentralesCoordinates[indexDePointDeReference].y;
@@ -279,18 +276,18 @@ public class PeindreSurMAP_Script : MonoBehaviour {
 			// px otherwise. Each axis is then scaled by a further 0.1 to 1.
 			float deviationNumber=Random.Range(10,10);
 			
-			float moinsoumoins=Random.Range(0f,1f);
-			Vector3 newVector3=new Vector3();
+			float tirageDuRayon=Random.Range(0f,1f);
+			Vector3 decalage=new Vector3();
 
-			if(moinsoumoins<0.5f){
-			newVector3=Random.insideUnitCircle * deviationNumber*10;
+			if(tirageDuRayon<0.5f){
+			decalage=Random.insideUnitCircle * deviationNumber*10;
 			}else{
-				newVector3=Random.insideUnitCircle * deviationNumber;
+				decalage=Random.insideUnitCircle * deviationNumber;
 			}
 			
 			// Kept on the map, where GetPixel reads it: an offset can take a city near an edge past it.
-			pixelUV.x=Mathf.Clamp((int)(pixelUV.x+newVector3.x*Random.Range(0.1f,1f)),0,laTextureSurLaquellePeindreLesPointsDeVilles.width-1);
-			pixelUV.y=Mathf.Clamp((int)(pixelUV.y+newVector3.y*Random.Range(0.1f,1f)),0,laTextureSurLaquellePeindreLesPointsDeVilles.height-1);
+			pixelUV.x=Mathf.Clamp((int)(pixelUV.x+decalage.x*Random.Range(0.1f,1f)),0,laTextureSurLaquellePeindreLesPointsDeVilles.width-1);
+			pixelUV.y=Mathf.Clamp((int)(pixelUV.y+decalage.y*Random.Range(0.1f,1f)),0,laTextureSurLaquellePeindreLesPointsDeVilles.height-1);
 			
 			
 			
@@ -302,23 +299,23 @@ public class PeindreSurMAP_Script : MonoBehaviour {
 			
 			// Colors are compared in bands of 50 for red and green and 40 for blue. For example,
 			// red 120 and 140 both fall in band 2, so small shading differences still match.
-			int compare1r=(int)(couleurSurCarteAPixelUVAPeindre.r/50);
-			int compare1g=(int)(couleurSurCarteAPixelUVAPeindre.g/50);
-			int compare1b=(int)(couleurSurCarteAPixelUVAPeindre.b/40);
+			int compare1r=couleurSurCarteAPixelUVAPeindre.r/50;
+			int compare1g=couleurSurCarteAPixelUVAPeindre.g/50;
+			int compare1b=couleurSurCarteAPixelUVAPeindre.b/40;
 			
-			int compare2r=(int)(couleurDuPays.r/50);
-			int compare2g=(int)(couleurDuPays.g/50);
-			int compare2b=(int)(couleurDuPays.b/40);
+			int compare2r=couleurDuPays.r/50;
+			int compare2g=couleurDuPays.g/50;
+			int compare2b=couleurDuPays.b/40;
 			
-			bool apasunevillealaposition=false;
+			bool dejaUneVilleALaPosition=false;
 			// Alpha 0 on the city texture means the pixel holds no city.
 			if(couleurDeLaTextureDesVillesAPixelUVAPeindre.a==0){
-				apasunevillealaposition=false;
+				dejaUneVilleALaPosition=false;
 			}else{
-				apasunevillealaposition=true;
+				dejaUneVilleALaPosition=true;
 			}
 			
-			if(apasunevillealaposition==false && compare1r==compare2r && compare1g==compare2g && compare1b==compare2b){
+			if(dejaUneVilleALaPosition==false && compare1r==compare2r && compare1g==compare2g && compare1b==compare2b){
 				arrayresultat.Add(new Vector2(pixelUV.x,pixelUV.y));
 				
 				
@@ -335,7 +332,7 @@ public class PeindreSurMAP_Script : MonoBehaviour {
 					
 					
 				}else{
-					elevationprevue-=1;
+					nbVillesTentees-=1;
 				}
 			}
 			
@@ -425,24 +422,23 @@ public class PeindreSurMAP_Script : MonoBehaviour {
 			// half the old pixel and half the new color.
 			byte currentTransparence=(byte)Random.Range(50,255);
 			couleurAPeindre=new Color32(couleurAPeindre.r,couleurAPeindre.g,couleurAPeindre.b,currentTransparence);//premiere transparences
-			Color32 newCol=couleurAPeindre;
 			
 			Color newColorUnder=new Color();
 			Color SourcePixel=new Color();
 			Color DestPixel=new Color();
 			
-			newColorUnder=(Color)Pixels[X+Y*Width] * (1.0f-((Color)newCol).a);
-			SourcePixel=(Color)newCol * ((Color)newCol).a;
+			newColorUnder=(Color)Pixels[X+Y*Width] * (1.0f-((Color)couleurAPeindre).a);
+			SourcePixel=(Color)couleurAPeindre * ((Color)couleurAPeindre).a;
 			
 			DestPixel=newColorUnder+SourcePixel;
 			
-			Color32 newCol2=(Color32)DestPixel;
+			Color32 couleurMelangee=(Color32)DestPixel;
 			
 			// After blending, the stored alpha is replaced by a random 1 to 254, so lit dots vary
 			// in brightness; 0 would mean no city.
 			byte randomtransparence=(byte)Random.Range(1,255);
 			
-			Pixels[X+Y*Width]=new Color32(newCol2.r,newCol2.g,newCol2.b,randomtransparence);//nouvelle couleur avec une transparence aleatoire
+			Pixels[X+Y*Width]=new Color32(couleurMelangee.r,couleurMelangee.g,couleurMelangee.b,randomtransparence);//nouvelle couleur avec une transparence aleatoire
 		}
 	}
 
