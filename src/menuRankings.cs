@@ -33,10 +33,8 @@ public class menuRankings : MonoBehaviour {
 		colonneDesVillesViolettes.text=string.Empty;
 		colonneDesVillesMax.text=string.Empty;
 
-		float hauteurDeLAspectRatio = Screen.height;
 		for (int j = 0; j < WorldClass.instance.dicoCountriesByRank.Count; j++) {
-			int i = j + 1;
-			string appendracettecouleur = string.Empty;
+			int rang = j + 1;
 			// The dot before the rank marks the tracked country.
 			if (AgenceNotationScript.paysATraquer == WorldClass.instance.dicoCountriesByRank [j].Name) {
 				colonneDesRanks.text+="●";
@@ -44,27 +42,27 @@ public class menuRankings : MonoBehaviour {
 			// Countries at war are shown in red with rich-text color tags, which the Text must
 			// have enabled to render.
 			if (WorldClass.instance.dicoCountriesByRank [j].EnGuerre) {
-				colonneDesRanks.text+="<color=#FF0000FF>"+i.ToString()+"</color>\n";
+				colonneDesRanks.text+="<color=#FF0000FF>"+rang.ToString()+"</color>\n";
 			} else {
-				colonneDesRanks.text+=i.ToString()+"\n";
+				colonneDesRanks.text+=rang.ToString()+"\n";
 			}
 
 			if (WorldClass.instance.dicoCountriesByRank [j].EnGuerre) {
 				colonneDesNomsDePays.text+="<color=#FF0000FF>";
-				string appendracettecouleurrr = WorldClass.instance.dicoCountriesByRank [j].Name;
+				string nomDuPays = WorldClass.instance.dicoCountriesByRank [j].Name;
 				// Names over 15 characters are cut to 15 plus "...". A 20-character name shows as
 				// 18 characters.
-				if (appendracettecouleurrr.Length > 15) {
-					appendracettecouleurrr = appendracettecouleurrr.Remove (15);
-					appendracettecouleurrr += "...";
+				if (nomDuPays.Length > 15) {
+					nomDuPays = nomDuPays.Remove (15);
+					nomDuPays += "...";
 				}
-				colonneDesNomsDePays.text+=appendracettecouleurrr + "</color>\n";
+				colonneDesNomsDePays.text+=nomDuPays + "</color>\n";
 			} else {
-				string appendracettecouleurrr = WorldClass.instance.dicoCountriesByRank [j].Name;
-				if (appendracettecouleurrr.Length > 15) {
-					appendracettecouleurrr = appendracettecouleurrr.Remove (15);
-					appendracettecouleurrr += "...";
-				}colonneDesNomsDePays.text+=appendracettecouleurrr + "\n";
+				string nomDuPays = WorldClass.instance.dicoCountriesByRank [j].Name;
+				if (nomDuPays.Length > 15) {
+					nomDuPays = nomDuPays.Remove (15);
+					nomDuPays += "...";
+				}colonneDesNomsDePays.text+=nomDuPays + "\n";
 			}
 
 			colonneDesWealth.text+=retourneString(WorldClass.instance.dicoCountriesByRank [j].returnWealthCountry ())+"\n";
@@ -90,11 +88,11 @@ public class menuRankings : MonoBehaviour {
 	/// Zero or negative values give an empty cell, while the caller still adds the newline.
 	/// </summary>
 	public string retourneString(float unChiffre){
-		string aFinirDEtre = string.Empty;
+		string texteDuChiffre = string.Empty;
 		if (unChiffre>0) {
-			aFinirDEtre =	unChiffre.ToString();
+			texteDuChiffre =	unChiffre.ToString();
 		}
-		return aFinirDEtre;
+		return texteDuChiffre;
 	}
 
 }
