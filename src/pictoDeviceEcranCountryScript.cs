@@ -7,17 +7,17 @@ public class pictoDeviceEcranCountryScript : MonoBehaviour {
     public GameObject prefabPanelExplanations;
     private RectTransform transformOuInstancierExplanations;
     private DeviceOfCountryScript undevice;
-    private canvasCountryScreenScript canvasCountryScreenScriptTruc;
+    private canvasCountryScreenScript ecranDuPays;
     public Image lespriteicone;
 
     /// <summary>
     /// Icon sprites load from Resources/pictos by the device type name, so each type needs a sprite
     /// of that exact name or the icon is empty.
     /// </summary>
-    public void changeTextNbDevice(RectTransform transformOuInstancierExplanations1, DeviceOfCountryScript undevice1, canvasCountryScreenScript canvasCountryScreenScriptTruc1)
+    public void changeTextNbDevice(RectTransform transformOuInstancierExplanations1, DeviceOfCountryScript undevice1, canvasCountryScreenScript ecranDuPays1)
     {
         lespriteicone.sprite = Resources.Load<Sprite>("pictos/" + undevice1.typederessourceEnergetiqueVerte.nom);
-        canvasCountryScreenScriptTruc = canvasCountryScreenScriptTruc1;
+        ecranDuPays = ecranDuPays1;
         transformOuInstancierExplanations = transformOuInstancierExplanations1;
         undevice = undevice1;
         // Shows built over maximum, with the maximum in a smaller rich-text size.
@@ -30,6 +30,6 @@ undevice.nbDeCeDeviceBuilt + " <size=10>/ " + undevice.nbMaxDeCeDevice + "</size
     /// </summary>
     public void onClickShowMeExplanationsAboutThisDevice()
     {
-        canvasCountryScreenScriptTruc.deviceClicked(undevice);
+        ecranDuPays.deviceClicked(undevice);
     }
 }
