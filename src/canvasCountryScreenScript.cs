@@ -387,8 +387,8 @@ public class canvasCountryScreenScript : MonoBehaviour
     {
         if (ressourcesGameobjectsToDestroyLater.Count > 0)
         {
-            int ressourceCount = ressourcesGameobjectsToDestroyLater.Count - 1;
-            for (int i = ressourceCount; i >= 0; i--)
+            int dernierIndice = ressourcesGameobjectsToDestroyLater.Count - 1;
+            for (int i = dernierIndice; i >= 0; i--)
             {
                 Destroy(ressourcesGameobjectsToDestroyLater[i]);
             }
