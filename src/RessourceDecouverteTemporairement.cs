@@ -23,9 +23,7 @@ public class RessourceDecouverteTemporairement {
 
 	public string retourneNomUniqueDeLaSource()
 	{
-		string ret;
 		// Joins the fields with no separator, e.g. "A", "coal", 2 gives "Acoal2".
-		ret = nomDuPays + nomTypeRessourceDeBase + profondeur;
-		return ret;
+		return nomDuPays + nomTypeRessourceDeBase + profondeur;
 	}
 }
