@@ -62,7 +62,7 @@ public class rollOverCountry : MonoBehaviour
         eraseRoller();
     }
 
-    IEnumerator WaitAndPrint(float waitTime)
+    IEnumerator WaitAndGetRidOfBlanc(float waitTime)
     {
         yield return new WaitForSeconds(waitTime);
         getRidOfBlanc();
