@@ -26,24 +26,24 @@ public class TypesFossilesScript
     /// Upgrade keys only scale world intensity and never touch ListeTechnos. Non-upgrade keys must
     /// be registered here, or the indexer throws.
     /// </summary>
-    public void updateTechnoDecouverte(string unIndex, bool upgradeOrNot)
+    public void updateTechnoDecouverte(string nomTechno, bool upgradeOrNot)
     {
         if (upgradeOrNot)
         {
-            if (unIndex == TypeRessourceEnergetique.coalEnergy + TypeRessourceEnergetique.upgrade)
+            if (nomTechno == TypeRessourceEnergetique.coalEnergy + TypeRessourceEnergetique.upgrade)
             {
                 updateIntensiteEnergetiqueCoal();
             }
-            else if (unIndex == TypeRessourceEnergetique.oilEnergy + TypeRessourceEnergetique.upgrade)
+            else if (nomTechno == TypeRessourceEnergetique.oilEnergy + TypeRessourceEnergetique.upgrade)
             {
                 updateIntensiteEnergetiqueOil();
             }
         }
         else
         {
-            ListeTechnos[unIndex].decouvert = true;
-            ListeTechnos[unIndex].setProfondeur();
-            ListeTechnos[unIndex].updatelevel();
+            ListeTechnos[nomTechno].decouvert = true;
+            ListeTechnos[nomTechno].setProfondeur();
+            ListeTechnos[nomTechno].updatelevel();
         }
     }
 

@@ -60,7 +60,7 @@ public class difficultyScreenScript : MonoBehaviour
 	public GameObject[] gameobjectADisparaitre ;
 	
 	public Transform tutoprefab ;
-	private Transform tutoInstancie ;
+	private Transform instanceTuto ;
 
     // Use this for initialization
 	
@@ -99,13 +99,13 @@ public class difficultyScreenScript : MonoBehaviour
 		// Must be filled before any click asks for the country of the day.
 		setTableauCountries ();
 		
-		int levelMaxDebloque = PlayerPrefs.GetInt ("l");
+		int niveauDebloque = PlayerPrefs.GetInt ("l");
 		
-		int dernierLevelJoue = PlayerPrefs.GetInt ("h");
+		int niveauJoue = PlayerPrefs.GetInt ("h");
 		
 		// An "h" of 99 or more means the last run was in free mode or the daily challenge, so the
 		// screen opens on the mode list.
-		if (dernierLevelJoue >= 99)
+		if (niveauJoue >= 99)
 		{
 			modelibrechoisi = true ;
 		}
@@ -117,7 +117,7 @@ public class difficultyScreenScript : MonoBehaviour
 		// any wording is looked up.
 		langageGestionScript.langage = difficultyScreenScript.langage;
 		
-		wmg_random_script.setupModeChoixLevel (levelMaxDebloque, this);
+		wmg_random_script.setupModeChoixLevel (niveauDebloque, this);
 		
 		
 		if (modelibrechoisi)
@@ -271,7 +271,7 @@ public class difficultyScreenScript : MonoBehaviour
 		
         panelTexteInfo.anchorMax = new Vector2 (0.75f, 1f);
 				
-		int levelMaxDebloque = PlayerPrefs.GetInt ("l");
+		int niveauDebloque = PlayerPrefs.GetInt ("l");
 		
 		buybuttongameobj.SetActive (true);
 		
@@ -478,7 +478,7 @@ public class difficultyScreenScript : MonoBehaviour
 		
 		// The score and the GO button show only for unlocked indexes. In free mode the index is 0
 		// or 1, and it still passes this test against "l".
-		if (index <= levelMaxDebloque)
+		if (index <= niveauDebloque)
 		{
 		
 			int scoreSurLevel = PlayerPrefs.GetInt("l" + index.ToString());
@@ -547,7 +547,7 @@ public class difficultyScreenScript : MonoBehaviour
 	/// </summary>
 	public void clickedBoutonGo ()
 	{	
-		int levelMaxDebloque = PlayerPrefs.GetInt ("l");
+		int niveauDebloque = PlayerPrefs.GetInt ("l");
 
 		// When levelChoisi is 99 or more, it was set by a free-mode star and is kept as it is.
 		if (difficultyScreenScript.levelChoisi < 99)
@@ -563,7 +563,7 @@ public class difficultyScreenScript : MonoBehaviour
 		
 		
 		
-			if (difficultyScreenScript.levelChoisi <= levelMaxDebloque)
+			if (difficultyScreenScript.levelChoisi <= niveauDebloque)
 			{ //si on a le droit de jouer ce level on met le bon index dans le prochain pour que le jeu soit au bon difficulty level
 				
 				// Stores the level being played. Page_Unlocks_Script reads it afterwards to unlock
@@ -635,9 +635,9 @@ public class difficultyScreenScript : MonoBehaviour
 
         // The tutorial prefab needs a tutoScript component. Otherwise GetComponent returns null
         // and the next line throws.
-        tutoInstancie = Instantiate (tutoprefab, position, Quaternion.identity) as Transform;
+        instanceTuto = Instantiate (tutoprefab, position, Quaternion.identity) as Transform;
 		
-		tutoInstancie.GetComponent<tutoScript> ().tutolaunchedbeforelevel0 (this);
+		instanceTuto.GetComponent<tutoScript> ().tutolaunchedbeforelevel0 (this);
 	}
 	
 	public void launchLevelAfterTuto ()
@@ -647,8 +647,8 @@ public class difficultyScreenScript : MonoBehaviour
 			gameobjectADisparaitre[i].SetActive (true);
 		}
 		
-		// Requires placetutoIci to have run first; otherwise tutoInstancie is null.
-		Destroy (tutoInstancie.gameObject);
+		// Requires placetutoIci to have run first; otherwise instanceTuto is null.
+		Destroy (instanceTuto.gameObject);
 		
 		loadingScreen.SetActive (true);
 		
