@@ -15,7 +15,7 @@ public class AgenceNotationScript : MonoBehaviour {
     public static string nompaystested = string.Empty;
     public static string nompaystesteddessous = "rien";
     public static string nompaysOuALieuLanomalie = "rien";
-    public static bool razdespaquerettes = true;
+    public static bool classementRemisAZero = true;
     public static string paysATraquer = "rien";
     public static int nbDeRanks = 1;
 
@@ -225,7 +225,7 @@ public class AgenceNotationScript : MonoBehaviour {
         nompaystested = string.Empty;
         nompaystesteddessous = "rien";
         nompaysOuALieuLanomalie = "rien";
-        razdespaquerettes = true;
+        classementRemisAZero = true;
         paysATraquer = "rien";
     }
 

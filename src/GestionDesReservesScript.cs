@@ -135,7 +135,7 @@ public void activeConsommationReservesFossiles ()
 	}
 		if(bolLaisseVoirCourbe)
 			{
-			wmg_courbeScript.updateCOurbeUpTo48Months();
+			wmg_courbeScript.updateCourbeUpTo60Months();
 			}
 			
 		

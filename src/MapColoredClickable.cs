@@ -110,7 +110,7 @@ public TexturePainterSave texturePainterScript;
 
     string nomPreviousCOuntryClicked = string.Empty;
 
-    public void ClickOnMapColored_ReturnTrue_ifSameCountryClickedBefore()
+    public void ClickOnMapColored()
     {
 
             if(mapInteractable)
@@ -179,7 +179,7 @@ public TexturePainterSave texturePainterScript;
     /// Removes, by storm, the first city of each of three city types within distance of the given
     /// point in the country under it.
     /// </summary>
-    public void retourneIndexPaysCrossed(Vector2 positionOuragan,float distance)
+    public void disparitionVillesSousOuragan(Vector2 positionOuragan,float distance)
     {
 
             distance *=100;

@@ -337,7 +337,7 @@ public class PinchZoom2 : MonoBehaviour
 
             else
             {
-                doubleTapMagic(false);
+                verifiePressionSurCarte(false);
 
 
             }
@@ -479,7 +479,7 @@ public class PinchZoom2 : MonoBehaviour
             {
                 if (Input.GetTouch(0).tapCount == 1)
                 {
-                    doubleTapMagic(false);
+                    verifiePressionSurCarte(false);
                 }
             }
         }
@@ -525,11 +525,11 @@ public class PinchZoom2 : MonoBehaviour
     {
         if (calculDifferenceTempsEntreClickEtRenvoitTrueSiSous1Seconde())
         {
-            doubleTapMagic(true);
+            verifiePressionSurCarte(true);
         }
         else
         {
-            doubleTapMagic(false);
+            verifiePressionSurCarte(false);
         }
     }
 
@@ -537,7 +537,7 @@ public class PinchZoom2 : MonoBehaviour
     /// Rays from the pointer's world point. The press counts only over a 2D collider and with no UI
     /// element under the pointer, so taps on overlaid UI never select a country.
     /// </summary>
-    void doubleTapMagic(bool DoubleTapCertified)
+    void verifiePressionSurCarte(bool DoubleTapCertified)
     {
         RaycastHit2D hitTouche2D = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 10)), Vector2.zero);
 
@@ -563,7 +563,7 @@ public class PinchZoom2 : MonoBehaviour
 
     void onrelease()
     {
-        PlanColoredScript.ClickOnMapColored_ReturnTrue_ifSameCountryClickedBefore();
+        PlanColoredScript.ClickOnMapColored();
     }
 
     /// <summary>

@@ -31,7 +31,7 @@ public class TypeRessourceEnergetique
     /// Shared scratch colour that getcolor overwrites on every call, so its value is only the most
     /// recently requested colour.
     /// </summary>
-    public static Color32 bich = new Color32 ( 100, 200, 255, 255 );
+    public static Color32 derniereCouleurDemandee = new Color32 ( 100, 200, 255, 255 );
 
 
     public static string hydroEnergy = "hydroEnergy";
@@ -64,12 +64,12 @@ public class TypeRessourceEnergetique
     public static string solidarite = "solidarite";
 
     /// <summary>
-    /// Writes into the static bich field as a side effect before returning the colour.
+    /// Writes into the static derniereCouleurDemandee field as a side effect before returning the colour.
     /// </summary>
     public static Color32 getcolor ( string unevaleur )
     {
-        bich = returnCouleurSelonType ( unevaleur );
-        return bich;
+        derniereCouleurDemandee = returnCouleurSelonType ( unevaleur );
+        return derniereCouleurDemandee;
     }
 
     /// <summary>

@@ -133,7 +133,7 @@ public class WMG_CourbeResources : MonoBehaviour
 
     /// <summary>
     /// Stores this month's value for a named reserve; the point is only added when
-    /// updateCOurbeUpTo48Months runs.
+    /// updateCourbeUpTo60Months runs.
     /// </summary>
     public void updateDatasCourbe(int uneValeur,string unNomDePays_UnNomDeCompetenceCoal1ParExemple,string typeEnergie)
     {
@@ -223,7 +223,7 @@ public class WMG_CourbeResources : MonoBehaviour
     /// <summary>
     /// Monthly tick: the x axis widens by one until 60 months, then scrolls.
     /// </summary>
-    public void updateCOurbeUpTo48Months()
+    public void updateCourbeUpTo60Months()
     {
 
 

@@ -84,7 +84,7 @@ public class WMG_RandomGraph : MonoBehaviour
 
 
         // Captured values are fixed for this button, so each click reports its own bead.
-        liste[indexduboutonmisajour].GetComponent<Button>().onClick.AddListener(() => bam(nomcomp,level1,upgrade));
+        liste[indexduboutonmisajour].GetComponent<Button>().onClick.AddListener(() => perleCliquee(nomcomp,level1,upgrade));
 
         liste[indexduboutonmisajour].transform.SetAsLastSibling();
 
@@ -307,7 +307,7 @@ public class WMG_RandomGraph : MonoBehaviour
      /// Click handler: stars go to the difficulty screen, other beads to the game menu; the
      /// previous selection is cleared first so only one bead stays highlighted.
      /// </summary>
-     public void bam(string nom , int level,bool upgrade)
+     public void perleCliquee(string nom , int level,bool upgrade)
     {
 
         if(nom != "etoile")

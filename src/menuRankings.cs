@@ -22,7 +22,7 @@ public class menuRankings : MonoBehaviour {
 	/// country in rank order, so the rows line up only if every column appends exactly one "\n" per
 	/// country.
 	/// </summary>
-	public void AwakeFirstTime(){
+	public void remplirColonnes(){
 		colonneDesRanks.text=string.Empty;
 		colonneDesNomsDePays.text=string.Empty;
 		colonneDesWealth.text=string.Empty;

@@ -77,7 +77,7 @@ public class ouraganScript : MonoBehaviour {
 
 				// While peace is on, the storm still moves but strikes no country.
 				if (!PrefabPanelSolidarite.paixEnclenched) {
-					MapColoredClickable.instance.retourneIndexPaysCrossed (new Vector2 (placeXAEvalue, placeYAEvalue), tailleOuranag);
+					MapColoredClickable.instance.disparitionVillesSousOuragan (new Vector2 (placeXAEvalue, placeYAEvalue), tailleOuranag);
 				}
 				if (dureeEffecticeOuragan >= dureePresenceOuragan) {
 					fin = true;

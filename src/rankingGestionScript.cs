@@ -60,7 +60,7 @@ public class rankingGestionScript : MonoBehaviour {
 		PauseGameGestion.instance.forcedPause();
 		GameItselfScript.instance.gameObject.SetActive (false);
 		menuRanking.SetActive (true);
-		menuRanking.GetComponent<menuRankings> ().AwakeFirstTime ();
+		menuRanking.GetComponent<menuRankings> ().remplirColonnes ();
 	}
 	public void boutonGetBackToMapClicked(){
 		menuRanking.SetActive (false);
