@@ -73,7 +73,7 @@ public class PanelInfosScript : MonoBehaviour
     /// Pauses the game before the panel is built. Offsets are zeroed after parenting so the panel's
     /// edges sit exactly on its anchors inside canvasPage.
     /// </summary>
-    public void openPanel(GameObject canvasPage, int unchiffre, bool nounourshappye = false, string nomdunpays = "",
+    public void openPanel(GameObject canvasPage, int numeroPage, bool nounourshappye = false, string nomdunpays = "",
         bool showbuttonhighscore = false)
     {
         PauseGameGestion.instance.forcedPause();
@@ -87,7 +87,7 @@ public class PanelInfosScript : MonoBehaviour
         panelInfosGameObjectInstanciated.GetComponent<RectTransform>().offsetMax = new Vector2(0, 0);
 
 
-        panelInfosGameObjectInstanciated.GetComponent<panelInfosItselfScript>().displayTexte(unchiffre, nounourshappye, nomdunpays);
+        panelInfosGameObjectInstanciated.GetComponent<panelInfosItselfScript>().displayTexte(numeroPage, nounourshappye, nomdunpays);
 
     }
 
